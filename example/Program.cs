@@ -1,0 +1,25 @@
+// The host's part: creates the app, creates the nodes of one job, updates them frame by frame,
+// prints their outputs and disposes them.
+// dotnet run --project example -- <job> <args>
+using System;
+using VL.Core;
+
+namespace Example
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var job = args.Length > 0 ? args[0] : "start";
+            var rest = args.Length > 0 ? args[1..] : Array.Empty<string>();
+            using var app = new AppHost().MakeCurrent();
+            switch (job)
+            {
+                case "start": return Start.Run(Console.Out);
+                default:
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start");
+                    return 2;
+            }
+        }
+    }
+}
