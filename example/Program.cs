@@ -16,8 +16,9 @@ namespace Example
             switch (job)
             {
                 case "start": return Start.Run(Console.Out);
+                case "asset": return Asset.Run(rest.Length > 0 ? rest[0] : "Texture", rest.Length > 1 ? rest[1] : "", rest.Length > 2 ? rest[2] : null, Console.Out);
                 default:
-                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start");
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset");
                     return 2;
             }
         }

@@ -90,7 +90,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
                 // alive, and whoever still holds them owns them.
                 if (__stateChanging__)
                     __cache__.DisposeOutputs();
-                _Operations_.IsAssigned(__p_AFgdbuAFF5TLfg7Q45blJF_output, out var __isAssigned_p_AFgdbuAFF5TLfg7Q45blJF_output, out var __isNotAssigned_p_AFgdbuAFF5TLfg7Q45blJF_output);
+                global::_CoreLibBasics_.Primitive.Object._Operations_.IsAssigned(__p_AFgdbuAFF5TLfg7Q45blJF_output, out var __isAssigned_p_AFgdbuAFF5TLfg7Q45blJF_output, out var __isNotAssigned_p_AFgdbuAFF5TLfg7Q45blJF_output);
                 global::Stride.Engine.Scene __p_AFgdbuAFF5TLfg7Q45blJF_output__ = __p_AFgdbuAFF5TLfg7Q45blJF_output;
                 _VL_Stride_Engine_.Stride.Utils.SceneManager_C __sceneManager_0;
                 global::Stride.Engine.Scene __output__;

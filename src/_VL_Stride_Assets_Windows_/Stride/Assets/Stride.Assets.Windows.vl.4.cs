@@ -1,3 +1,4 @@
+using VL.AppServices;
 namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {
     /// <summary>
