@@ -12,7 +12,7 @@ namespace Stride.Core.Assets
         }
 
         /// <summary>The URL the compiled asset is stored and loaded under.</summary>
-        public UFile Location { get; }
+        public UFile Location { get; set; }
         public Asset Asset { get; set; }
 
         public override string ToString() => $"[{Asset?.GetType().Name}] {Location}";
