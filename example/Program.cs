@@ -17,8 +17,9 @@ namespace Example
             {
                 case "start": return Start.Run(Console.Out);
                 case "asset": return Asset.Run(rest.Length > 0 ? rest[0] : "Texture", rest.Length > 1 ? rest[1] : "", rest.Length > 2 ? rest[2] : null, Console.Out);
+                case "project": return Project.Run(rest.Length > 0 ? rest[0] : ".", Console.Out);
                 default:
-                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset");
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset, project");
                     return 2;
             }
         }

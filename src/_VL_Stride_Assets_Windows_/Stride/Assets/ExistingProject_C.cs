@@ -4,6 +4,7 @@ using Stride.Core.Assets;
 using VL.Core;
 using Stride.Core.IO;
 using VL.Lib.IO;
+using GetAssetBuilderService_OqqyqkcUDlkM4LtWN5eDau = _VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P;
 
 namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {

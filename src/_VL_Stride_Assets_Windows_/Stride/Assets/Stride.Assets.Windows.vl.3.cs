@@ -138,7 +138,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                             Build_Async_Processing = new LoadProjectAssets_P<T>.__SkFpGmeBJlaMlU8hb54Gsi();
                             iterator1.Add(Build_Async_Processing);
                             var ContextUpdate_1 = LoadProjectAssets_P<T>.__slot_NnsHviwuDK8NOhnPogWVJm;
-                            var instance = _CoreLibBasics_.Primitive.Reference_C<System.Boolean>.Create<_VL_Stride_Assets_Windows_.Stride.Assets.__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(nodeContext1.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "Rc3gegHGmk2O1TCim3Ma4D"), ContextUpdate_1);
+                            var instance = _CoreLibBasics_.Primitive.Reference_C<System.Boolean>.Create<_VL_Stride_Assets_Windows_.__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(nodeContext1.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "Rc3gegHGmk2O1TCim3Ma4D"), ContextUpdate_1);
                             Build_Async_Processing.Loading = instance;
                         }
                         var Loading = Build_Async_Processing.Loading;
