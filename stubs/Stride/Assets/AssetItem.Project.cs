@@ -14,9 +14,6 @@ namespace Stride.Core.Assets
 
         public AssetId Id => Asset?.Id ?? AssetId.Empty;
 
-        /// <summary>The folder the asset's source files are looked up in.</summary>
-        public UDirectory SourceFolder { get; set; }
-
         public bool IsDeleted { get; set; }
 
         public long Version { get; set; }

@@ -1,4 +1,5 @@
-// Stand-in for the Stride asset system's asset collection (Stride.Core.Assets.PackageAssetCollection): the asset items of a package, by location.
+// Stand-in for the Stride asset system's asset collection of a package (Stride.Core.Assets.PackageAssetCollection, Package.Assets).
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,42 +7,45 @@ using Stride.Core.IO;
 
 namespace Stride.Core.Assets
 {
-    public partial class PackageAssetCollection : IReadOnlyCollection<AssetItem>
+    public partial class Package
+    {
+        PackageAssetCollection assets;
+
+        /// <summary>The asset items of the package.</summary>
+        public PackageAssetCollection Assets => assets ??= new PackageAssetCollection(this);
+    }
+
+    /// <summary>The asset items of one package, at most one per location.</summary>
+    public partial class PackageAssetCollection : ICollection<AssetItem>
     {
         readonly List<AssetItem> items = new List<AssetItem>();
 
         public PackageAssetCollection(Package package) => Package = package;
 
-        /// <summary>The package the items belong to.</summary>
         public Package Package { get; }
 
-        public int Count
-        {
-            get { lock (items) return items.Count; }
-        }
-
-        public void Add(AssetItem item)
-        {
-            lock (items) items.Add(item);
-        }
-
-        /// <summary>Takes the item out; false when it is not held (or null).</summary>
-        public bool Remove(AssetItem item)
-        {
-            lock (items) return item != null && items.Remove(item);
-        }
+        public int Count => items.Count;
+        public bool IsReadOnly => false;
 
         /// <summary>The item at the location, or null.</summary>
-        public AssetItem Find(UFile location)
+        public AssetItem Find(UFile location) => location == null ? null : items.FirstOrDefault(i => Equals(i.Location, location));
+
+        /// <summary>Adds the item; an item already at its location is replaced.</summary>
+        public void Add(AssetItem item)
         {
-            lock (items) return items.FirstOrDefault(item => Equals(item.Location, location));
+            if (item == null)
+                throw new ArgumentNullException(nameof(item));
+            Remove(Find(item.Location));
+            items.Add(item);
         }
 
-        public IEnumerator<AssetItem> GetEnumerator()
-        {
-            lock (items) return items.ToList().GetEnumerator();
-        }
+        /// <summary>Removes the item; false when it is null or not held.</summary>
+        public bool Remove(AssetItem item) => item != null && items.Remove(item);
 
+        public bool Contains(AssetItem item) => items.Contains(item);
+        public void Clear() => items.Clear();
+        public void CopyTo(AssetItem[] array, int arrayIndex) => items.CopyTo(array, arrayIndex);
+        public IEnumerator<AssetItem> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
