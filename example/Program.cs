@@ -16,8 +16,9 @@ namespace Example
             switch (job)
             {
                 case "start": return Start.Run(Console.Out);
+                case "spout": return Spout.Run(rest.Length > 0 ? rest[0] : "fenrolio", Console.Out);
                 default:
-                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start");
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, spout <sender name>");
                     return 2;
             }
         }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using VL.Core;
-using VL.Lib.Basics.Resources;
 using VL.Core.CompilerServices;
 using VL.Core.Import;
 using VL.AppServices;

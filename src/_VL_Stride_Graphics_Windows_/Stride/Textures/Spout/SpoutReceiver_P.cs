@@ -10,9 +10,7 @@ using VL.AppServices.CompilerServices;
 using VL.Core;
 using VL.Core.CompilerServices;
 using VL.Core.Import;
-using VL.Lib.Basics.Resources;
 using VL.Lib.Collections;
-using VL.Lib.IO;
 using VL.Model;
 using static _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SpoutReceiver_P;
 using Stride.Graphics;
@@ -337,10 +335,10 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             // changes only the named fields.
             return this.__WITH__(
                 VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__p_QkOIncgzhdVMfib9XGdSvG", ref this.__p_QkOIncgzhdVMfib9XGdSvG),
-                VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__p_V0WJ1XWkzcwHVO4tzAMVA0", ref this.__p_V0VL8KGvzuxOBV2ykLLMS1),
+                VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__p_V0VL8KGvzuxOBV2ykLLMS1", ref this.__p_V0VL8KGvzuxOBV2ykLLMS1),
                 VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__pin_group_Input_In_RBgPeehqHAwOXkQlh0c5Q5", ref this.__pin_group_Input_In_RBgPeehqHAwOXkQlh0c5Q5),
-                VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__p_KKftQTevScYZM95PC6hWc1", ref this.__p_KKjlEOoeQoDOK53WR0tPl8),
-                VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__p_VcBppHtBnYZRbT278qNuaR", ref this.__p_VcPobSyDvITLwM346bUehF),
+                VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__p_KKjlEOoeQoDOK53WR0tPl8", ref this.__p_KKjlEOoeQoDOK53WR0tPl8),
+                VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__p_VcPobSyDvITLwM346bUehF", ref this.__p_VcPobSyDvITLwM346bUehF),
                 VL.AppServices.CompilationHelper.GetValueOrExisting(values, "__if_TqLNgQQzzfWPODkwRVCsGY", ref this.__if_TqLNgQQzzfWPODkwRVCsGY));
         }
 
@@ -380,7 +378,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             {
                 return __p_QkOIncgzhdVMfib9XGdSvG;
             }
-            if (key == "__p_V0WJ1XWkzcwHVO4tzAMVA0")
+            if (key == "__p_V0VL8KGvzuxOBV2ykLLMS1")
             {
                 return __p_V0VL8KGvzuxOBV2ykLLMS1;
             }
@@ -388,11 +386,11 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             {
                 return __pin_group_Input_In_RBgPeehqHAwOXkQlh0c5Q5;
             }
-            if (key == "__p_KKftQTevScYZM95PC6hWc1")
+            if (key == "__p_KKjlEOoeQoDOK53WR0tPl8")
             {
                 return __p_KKjlEOoeQoDOK53WR0tPl8;
             }
-            if (key == "__p_VcBppHtBnYZRbT278qNuaR")
+            if (key == "__p_VcPobSyDvITLwM346bUehF")
             {
                 return __p_VcPobSyDvITLwM346bUehF;
             }

@@ -7,37 +7,7 @@ using VL.AppServices.CompilerServices.Intrinsics;
 using VL.Core;
 using VL.Core.CompilerServices;
 using VL.Core.Import;
-using VL.Lib.Animation;
-using VL.Lib.Basics.Async;
-using VL.Lib.Basics.Imaging;
-using VL.Lib.Basics.Resources;
-using VL.Lib.Basics.Video;
 using VL.Lib.Collections;
-using VL.Lib.Collections.TimeSeries;
-using VL.Lib.Control.IMGUI;
-using VL.Lib.Control.IMGUI.TreeList;
-using VL.Lib.Control.IMGUI.TreeList.FlowLayout;
-using VL.Lib.Control.IMGUI.TreeList.WidgetDescription;
-using VL.Lib.Control.ProceduralOutputs;
-using VL.Lib.Control.ProceduralParameters;
-using VL.Lib.Control.ProceduralParameters.AttributeParams;
-using VL.Lib.Control.UI;
-using VL.Lib.Control.Viz;
-using VL.Lib.Control.Widgets;
-using VL.Lib.Devices;
-using VL.Lib.Devices.Clock;
-using VL.Lib.Devices.InputDevices;
-using VL.Lib.Devices.InputDevices.KeyboardAndMouse;
-using VL.Lib.DynamicTypes;
-using VL.Lib.IO;
-using VL.Lib.IO.TCP;
-using VL.Lib.IO.UDP;
-using VL.Lib.IO.WebSockets;
-using VL.Lib.Mathematics;
-using VL.Lib.Platforms;
-using VL.Lib.Skia;
-using VL.Lib.Texts;
-using VL.Skia;
 using Stride.Core.Mathematics;
 
 #pragma warning disable 612
@@ -371,7 +341,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
         
         protected override VL.Core.IVLObject __With__(IReadOnlyDictionary<string, object> values)
         {
-            return __WITH__(CompilationHelper.GetValueOrExisting(values, "__slot_VwRDCKbB4c2Lk1pKthVCiB", ref __slot_VwRDCKbB4c2Lk1pKthVCiB), CompilationHelper.GetValueOrExisting(values, "__cache_MDBg3O7McKeONdgF365zAD", ref __cache_MDBg3O7McKeONdgF365zAD), CompilationHelper.GetValueOrExisting(values, "__p_DSlGFxaY3tSFQRjAnMweqA", ref __p_DSzVQgpO7wULGUjXrQszdN), CompilationHelper.GetValueOrExisting(values, "__p_E8zqcdHFO73AGpdT74Salo", ref __p_E8aodbFOP67NZyxO84Knij));
+            return __WITH__(CompilationHelper.GetValueOrExisting(values, "__slot_VwRDCKbB4c2Lk1pKthVCiB", ref __slot_VwRDCKbB4c2Lk1pKthVCiB), CompilationHelper.GetValueOrExisting(values, "__cache_MDBg3O7McKeONdgF365zAD", ref __cache_MDBg3O7McKeONdgF365zAD), CompilationHelper.GetValueOrExisting(values, "__p_DSzVQgpO7wULGUjXrQszdN", ref __p_DSzVQgpO7wULGUjXrQszdN), CompilationHelper.GetValueOrExisting(values, "__p_E8aodbFOP67NZyxO84Knij", ref __p_E8aodbFOP67NZyxO84Knij));
         }
 
         internal SpoutSender_SharedTexture_P __WITH__(System.String __slot_VwRDCKbB4c2Lk1pKthVCiB, VL.AppServices.CompilerServices.Intrinsics.CacheManager<System.ValueTuple<System.String, global::Stride.Graphics.Texture, System.Boolean>, System.ValueTuple<VL.Stride.Spout.SpoutSender>> __cache_MDBg3O7McKeONdgF365zAD, SetActiveSender_P __p_DSzVQgpO7wULGUjXrQszdN, _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SpoutSender_SharedTexture.ActiveSenderClearer_P __p_E8aodbFOP67NZyxO84Knij)
@@ -412,9 +382,9 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
                     return __slot_VwRDCKbB4c2Lk1pKthVCiB;
                 case "__cache_MDBg3O7McKeONdgF365zAD":
                     return __cache_MDBg3O7McKeONdgF365zAD;
-                case "__p_DSlGFxaY3tSFQRjAnMweqA":
+                case "__p_DSzVQgpO7wULGUjXrQszdN":
                     return __p_DSzVQgpO7wULGUjXrQszdN;
-                case "__p_E8zqcdHFO73AGpdT74Salo":
+                case "__p_E8aodbFOP67NZyxO84Knij":
                     return __p_E8aodbFOP67NZyxO84Knij;
                 default:
                     return null;
