@@ -1,22 +1,32 @@
 using System;
 using System.Collections.Generic;
 
+using VL.Stride.Rendering;
 using _VL_Stride_Rendering_;
 
+using VL.Stride.Rendering;
 using _VL_Stride_Rendering_;
 
+using VL.Stride.Runtime;
+using _VL_Stride_Runtime_;
 
 using Stride.Graphics;
 using _VL_Stride_Graphics_;
 
+using VL.Stride.Runtime;
+using _VL_Stride_Runtime_;
 
 using Stride.Core;
+using _Stride_Core_;
 
 using Stride.Core;
+using _Stride_Core_;
 
 using VL.Stride;
+using _VL_Stride_;
 
 using VL.Stride;
+using _VL_Stride_;
 
 
 #pragma warning disable 219, 162
@@ -80,7 +90,7 @@ namespace _VL_Stride_Graphics_Windows_
                 
                 [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402",PersistentId = "LoIXW2yH03FOyy6N7ur0oG",Name = "Create")]
                 [global::VL.Core.CompilerServices.CreateNewAttribute]
-                [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
+                [global::VL.Core.CompilerServices.ShowCategoryAttribute(isShown: true)]
                 [global::VL.Core.Import.SmellAttribute( global::VL.Core.SymbolSmell.Atom)]
                 [return: global::VL.Core.Import.PinAttribute(IsState=true)]
                 public static SpoutSender_P Create([global::VL.Core.Import.PinAttribute(Name = "Node Context",Visibility = global::VL.Model.PinVisibility.Hidden)] global::VL.Core.NodeContext Node_Context)
@@ -92,7 +102,7 @@ namespace _VL_Stride_Graphics_Windows_
                 
                 [global::VL.Core.CompilerServices.CreateDefaultAttribute]
                 [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-                [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
+                [global::VL.Core.CompilerServices.ShowCategoryAttribute(isShown: true)]
                 [global::VL.Core.Import.SmellAttribute( global::VL.Core.SymbolSmell.Atom)]
                 [return: global::VL.Core.Import.PinAttribute(IsState=true)]
                 public static SpoutSender_P CreateDefault()
@@ -115,7 +125,7 @@ namespace _VL_Stride_Graphics_Windows_
                 }
                 
                 [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402",PersistentId = "Mzz2gNf8PTHMstnoX0Bbiy",Name = "Update")]
-                [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
+                [global::VL.Core.CompilerServices.ShowCategoryAttribute(isShown: true)]
                 [global::VL.Core.Import.SmellAttribute( global::VL.Core.SymbolSmell.Atom)]
                 [return: global::VL.Core.Import.PinAttribute(IsState=true)]
                 public SpoutSender_P Update([global::VL.Core.Import.PinAttribute(Name = "Source")] global::Stride.Graphics.Texture Source_In, [global::VL.Core.Import.PinAttribute(Name = "Sender Name"), global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("fenrolio", false)] string Sender_Name_In, [global::VL.Core.Import.PinAttribute(Name = "Set As Active Sender"), global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("False", false)] bool Set_As_Active_Sender_In, [global::VL.Core.Import.PinAttribute(Name = "Reset")] bool Reset_In, [global::VL.Core.Import.PinAttribute(Name = "Enabled"), global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] bool Enabled_In, [global::VL.Core.Import.PinAttribute(Name = "Success")] out bool Success_Out)

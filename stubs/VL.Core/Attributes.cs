@@ -57,7 +57,7 @@ namespace VL.Core.CompilerServices
     [AttributeUsage(AttributeTargets.All)]
     public sealed class NameAttribute : Attribute { public NameAttribute(string name) => Name = name; public string Name { get; } }
     [AttributeUsage(AttributeTargets.All)]
-    public sealed class ShowCategoryAttribute : Attribute { public ShowCategoryAttribute(bool show) => Show = show; public bool Show { get; } }
+    public sealed class ShowCategoryAttribute : Attribute { public ShowCategoryAttribute(bool isShown) => Show = isShown; public bool Show { get; } }
     [AttributeUsage(AttributeTargets.All)]
     public sealed class CreateNewAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All)]
