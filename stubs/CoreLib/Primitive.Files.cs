@@ -5,8 +5,6 @@ namespace _CoreLibBasics_.Primitive.Boolean
 {
     public static partial class _Operations_
     {
-        public static void NOT(bool Input, out bool Output) => Output = !Input;
-
         /// <summary>The first input or the negated second.</summary>
         public static void ORNOT(bool Input, bool Input_2, out bool Output) => Output = Input || !Input_2;
     }
