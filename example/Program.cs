@@ -17,8 +17,9 @@ namespace Example
             {
                 case "start": return Start.Run(Console.Out);
                 case "asset": return Asset.Run(rest.Length > 0 ? rest[0] : "Texture", rest.Length > 1 ? rest[1] : "", rest.Length > 2 ? rest[2] : null, Console.Out);
+                case "file": return File.Run(rest.Length > 0 ? rest[0] : "model", rest.Length > 1 ? rest[1] : "", rest.Length > 2 ? rest[2] : null, Console.Out);
                 default:
-                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset");
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset, file");
                     return 2;
             }
         }
