@@ -42,6 +42,11 @@ namespace VL.AppServices.CompilerServices.Intrinsics
         /// <summary>Keeps the cached outputs for the (unchanged) inputs.</summary>
         public CacheManager<TInputs, TOutputs> Update(TInputs inputs, bool isImmutable, bool disposeCachedOutputs) => this;
 
-        public void Dispose() => DisposeOutputs();
+        /// <summary>Disposes the cached outputs and the state the cache region kept (its nodes).</summary>
+        public void Dispose()
+        {
+            DisposeOutputs();
+            CompilationHelper.ShieldedDisposeForManagedFields(State);
+        }
     }
 }

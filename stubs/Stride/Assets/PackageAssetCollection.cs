@@ -37,13 +37,25 @@ namespace Stride.Core.Assets
                 throw new ArgumentNullException(nameof(item));
             Remove(Find(item.Location));
             items.Add(item);
+            item.Package = Package;
         }
 
         /// <summary>Removes the item; false when it is null or not held.</summary>
-        public bool Remove(AssetItem item) => item != null && items.Remove(item);
+        public bool Remove(AssetItem item)
+        {
+            if (item == null || !items.Remove(item))
+                return false;
+            item.Package = null;
+            return true;
+        }
 
         public bool Contains(AssetItem item) => items.Contains(item);
-        public void Clear() => items.Clear();
+        public void Clear()
+        {
+            foreach (var item in items)
+                item.Package = null;
+            items.Clear();
+        }
         public void CopyTo(AssetItem[] array, int arrayIndex) => items.CopyTo(array, arrayIndex);
         public IEnumerator<AssetItem> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

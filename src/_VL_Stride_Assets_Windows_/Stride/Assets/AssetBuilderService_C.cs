@@ -99,13 +99,17 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 
         /// <summary>
-        /// Queues the items for building in the game's next frame. Recursive asks for the items' dependencies too;
-        /// the items handed in here carry none of their own, so they are queued as they are.
+        /// Queues the items for building in the game's next frame; items of no package join the runtime package.
+        /// Recursive asks for the items' dependencies too; the items handed in here carry none of their own, so they
+        /// are queued as they are.
         /// </summary>
         [Smell((SymbolSmell)16)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public AssetBuilderService_C BuildAsync([Pin("Recursive", PinVisibility.Visible, false, PinGroupKind.None, 0)] bool Recursive_In, [Pin("Assets To Build", PinVisibility.Visible, false, PinGroupKind.None, 0)] IEnumerable<AssetItem> Assets_To_Build_In)
         {
+            foreach (var item in Assets_To_Build_In)
+                if (item.Package == null)
+                    Runtime_Package.Assets.Add(item);
             Incremental_Builder.BuildAsync(Assets_To_Build_In);
             return this;
         }
