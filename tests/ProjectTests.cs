@@ -103,7 +103,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AnAssetNoLongerInTheProjectIsUnloaded()
+        public void AnAssetNoLongerInTheProjectIsUnloadedAndDisposingTheLoadedOnesUnloadsAll()
         {
             var project = AddProject(out var assets);
             var load = LoadProjectAssets_P<object>.Create(NodeContext.CurrentRoot);
@@ -117,6 +117,10 @@ namespace Tests
             UnloadDeletedProjectAssets_P.Create(NodeContext.CurrentRoot).Update(newAssets, urls, out _);
             Assert.False(loader.ContentManager.IsLoaded("Models/Box"));
             Assert.True(loader.ContentManager.IsLoaded("Brick"));
+
+            // Disposing the loaded project assets unloads every URL handed in.
+            DisposeLoadedProjectAssets_P.Create(NodeContext.CurrentRoot).Update(urls);
+            Assert.False(loader.ContentManager.IsLoaded("Brick"));
             ((IDisposable)project).Dispose();
         }
     }
