@@ -16,8 +16,9 @@ namespace Example
             switch (job)
             {
                 case "start": return Start.Run(Console.Out);
+                case "text": return Text.Run(rest.Length > 0 ? rest[0] : "", rest.Length > 1 ? float.Parse(rest[1], System.Globalization.CultureInfo.InvariantCulture) : 1f, Console.Out);
                 default:
-                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start");
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, text");
                     return 2;
             }
         }

@@ -29,6 +29,7 @@ namespace Stride.Graphics
     public enum PixelFormat
     {
         None = 0,
+        R16G16B16A16_Float = 10,
         R8G8B8A8_UNorm = 28,
         R8G8B8A8_UNorm_SRgb = 29,
         B8G8R8A8_UNorm = 87,
