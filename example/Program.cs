@@ -17,8 +17,9 @@ namespace Example
             {
                 case "start": return Start.Run(Console.Out);
                 case "text": return Text.Run(rest.Length > 0 ? rest[0] : "", rest.Length > 1 ? float.Parse(rest[1], System.Globalization.CultureInfo.InvariantCulture) : 1f, Console.Out);
+                case "asset": return Asset.Run(rest.Length > 0 ? rest[0] : "Texture", rest.Length > 1 ? rest[1] : "", rest.Length > 2 ? rest[2] : null, Console.Out);
                 default:
-                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, text");
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset, text");
                     return 2;
             }
         }

@@ -1,7 +1,6 @@
-// Stand-in for the host runtime (VL.AppServices): serialized pin values, state restore, pins of nodes created by name, shielded dispose.
+// Stand-in for the host runtime (VL.AppServices): serialized pin values, state restore, pins of nodes created by name.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using VL.Core;
@@ -33,25 +32,8 @@ namespace VL.AppServices
 
         static float[] Floats(string value) => value.Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
 
-        /// <summary>The named value if the dictionary holds it, else the existing one.</summary>
-        public static T GetValueOrExisting<T>(IReadOnlyDictionary<string, object> values, string key, ref T existing)
-            => values != null && values.TryGetValue(key, out var value) ? (T)value : existing;
-
         /// <summary>The state a cache kept, as the state type of the patch region.</summary>
         public static T Restore<T>(object state, NodeContext context) where T : class => state as T;
-
-        /// <summary>Disposes a managed field; a failure is reported and does not stop the other disposals.</summary>
-        public static void ShieldedDisposeForManagedFields(object field)
-        {
-            try
-            {
-                (field as IDisposable)?.Dispose();
-            }
-            catch (Exception e)
-            {
-                Trace.TraceError($"Dispose of {field.GetType().Name} failed: {e.Message}");
-            }
-        }
 
         /// <summary>Creates a node that a loaded library offers under that name and category.</summary>
         public static IVLNode CreateNodeById(NodeContext context, string name, string category) => NodeFactories.Create(context, name, category);
