@@ -1,7 +1,6 @@
 // Stand-in for the host's core library (_CoreLibBasics_, _VL_Collections_): the number, vector, matrix, color, string, control and sequence operations the 3D text node calls.
 using System;
 using System.Collections.Generic;
-using System.Collections.Immutable;
 
 using Stride.Core.Mathematics;
 using VL.Lib.Collections;
@@ -41,7 +40,7 @@ namespace _CoreLibBasics_.Primitive.String
         public static void SplitToLines(string Input, bool Remove_Empty_Lines, out Spread<string> Output)
         {
             var lines = (Input ?? string.Empty).Split(new[] { "\r\n", "\n", "\r" }, Remove_Empty_Lines ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None);
-            Output = new Spread<string>(lines.ToImmutableArray());
+            Output = new Spread<string>(lines);
         }
     }
 }

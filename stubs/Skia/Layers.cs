@@ -1,6 +1,5 @@
 // Stand-in for the host's 2D library (VL.Skia, _VL_Skia_): layers, spaces and the text layer, drawing with the real SkiaSharp.
 using System;
-using System.Collections.Immutable;
 using SkiaSharp;
 using Stride.Core.Mathematics;
 using VL.Lib.Collections;
@@ -149,7 +148,7 @@ namespace _VL_Skia_.Graphics.Skia.Layers.Text
             for (int i = 0; i < lines.Length; i++)
                 origins[i] = new Vector2(x, firstBaseline + i * lineHeight);
             Output = this;
-            Line_Origins = new Spread<Vector2>(origins.ToImmutableArray());
+            Line_Origins = new Spread<Vector2>(origins);
             return this;
         }
 

@@ -1,7 +1,6 @@
 // Stand-in for the host runtime (VL.AppServices.CompilerServices.Intrinsics): the lifetime of loop states.
 using System;
 using System.Collections.Generic;
-using System.Collections.Immutable;
 using VL.Core;
 using VL.Lib.Collections;
 
@@ -60,7 +59,7 @@ namespace VL.AppServices.CompilerServices.Intrinsics
                     if (same)
                         return manager;
                 }
-                return new ImmutableLifetimeManager(new Spread<object>(next.ToImmutableArray()));
+                return new ImmutableLifetimeManager(new Spread<object>(next.ToArray()));
             }
         }
     }

@@ -2,24 +2,27 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Immutable;
 
 namespace VL.Lib.Collections
 {
     /// <summary>An immutable list.</summary>
     public sealed partial class Spread<T> : IReadOnlyList<T>
     {
-        public static readonly Spread<T> Empty = new Spread<T>(ImmutableArray<T>.Empty);
+        public static readonly Spread<T> Empty = new Spread<T>(Array.Empty<T>());
 
-        readonly ImmutableArray<T> items;
+        readonly T[] items;
 
-        public Spread(ImmutableArray<T> items) => this.items = items.IsDefault ? ImmutableArray<T>.Empty : items;
+        public Spread(T[] items) => this.items = items;
 
         public int Count => items.Length;
         public T this[int index] => items[index];
-        public ReadOnlySpan<T> AsSpan() => items.AsSpan();
         public IEnumerator<T> GetEnumerator() => ((IEnumerable<T>)items).GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
+    }
+
+    public sealed partial class Spread<T>
+    {
+        public ReadOnlySpan<T> AsSpan() => items;
     }
 }
 
@@ -35,12 +38,12 @@ namespace VL.Core.Utils
         public sealed class SpreadBuilder<T>
         {
             readonly Spread<T> previous;
-            readonly ImmutableArray<T>.Builder items;
+            readonly List<T> items;
 
             public SpreadBuilder(Spread<T> previous, int capacity)
             {
                 this.previous = previous;
-                items = ImmutableArray.CreateBuilder<T>(capacity);
+                items = new List<T>(capacity);
             }
 
             public void Add(T item) => items.Add(item);
@@ -55,7 +58,7 @@ namespace VL.Core.Utils
                     if (same)
                         return previous;
                 }
-                return items.Count == 0 ? Spread<T>.Empty : new Spread<T>(items.ToImmutable());
+                return items.Count == 0 ? Spread<T>.Empty : new Spread<T>(items.ToArray());
             }
         }
     }
