@@ -1,4 +1,4 @@
-// Stand-in for the host's core library (_CoreLibBasics_, _VL_Collections_): the number, vector, matrix, color, string, control and sequence operations the 3D text node calls.
+// Stand-in for the host's core library (_CoreLibBasics_, _VL_Collections_): the number, vector, matrix, color, string and sequence operations the 3D text node calls.
 using System;
 using System.Collections.Generic;
 
@@ -76,24 +76,6 @@ namespace _CoreLibBasics_.Color.RGBA
     public static partial class _Operations_
     {
         public static void SetAlpha(Color4 Input, float Alpha, out Color4 Output) => Output = new Color4(Input.R, Input.G, Input.B, Alpha);
-    }
-}
-
-namespace _CoreLibBasics_.Control
-{
-    public static partial class _Operations_
-    {
-        /// <summary>Picks the input at the index, wrapping around; an empty spread gives the type's default.</summary>
-        public static void Switch<T, TAdaptive>(int Index, Spread<T> Input, out T Output) where TAdaptive : struct, _CoreLibBasics_.Primitive.IAdaptiveCreateDefault<T>
-        {
-            if (Input == null || Input.Count == 0)
-            {
-                default(TAdaptive).CreateDefault(out Output);
-                return;
-            }
-            var i = Index % Input.Count;
-            Output = Input[i < 0 ? i + Input.Count : i];
-        }
     }
 }
 
