@@ -18,7 +18,7 @@ namespace Stride.Graphics
         public PixelFormat Format { get; }
         /// <summary>The handle other programs open this texture by; zero when it is not shared.</summary>
         public IntPtr SharedHandle { get; set; }
-        /// <summary>Pixels as rows of 4 bytes each, when something drew into the texture.</summary>
+        /// <summary>Pixels in the texture's format, row by row, when something drew into the texture.</summary>
         public byte[] Pixels { get; set; }
         public bool IsDisposed { get; private set; }
 
