@@ -16,12 +16,13 @@ namespace Example
             switch (job)
             {
                 case "start": return Start.Run(Console.Out);
+                case "text": return Text.Run(rest.Length > 0 ? rest[0] : "", rest.Length > 1 ? float.Parse(rest[1], System.Globalization.CultureInfo.InvariantCulture) : 1f, Console.Out);
                 case "asset": return Asset.Run(rest.Length > 0 ? rest[0] : "Texture", rest.Length > 1 ? rest[1] : "", rest.Length > 2 ? rest[2] : null, Console.Out);
                 case "spout": return Spout.Run(rest.Length > 0 ? rest[0] : "fenrolio", Console.Out);
                 case "file": return File.Run(rest.Length > 0 ? rest[0] : "model", rest.Length > 1 ? rest[1] : "", rest.Length > 2 ? rest[2] : null, Console.Out);
                 case "project": return Project.Run(rest.Length > 0 ? rest[0] : ".", Console.Out);
                 default:
-                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset <kind> <url> [content folder], spout <sender name>, file <kind> <path> [settings], project <project folder>");
+                    Console.Error.WriteLine($"unknown job '{job}'; jobs: start, asset <kind> <url> [content folder], file <kind> <path> [setting], spout <sender name>, text <text> [quality], project <project folder>");
                     return 2;
             }
         }

@@ -18,7 +18,7 @@ namespace Stride.Graphics
         public PixelFormat Format { get; }
         /// <summary>The handle other programs open this texture by; zero when it is not shared.</summary>
         public IntPtr SharedHandle { get; set; }
-        /// <summary>Pixels as rows of 4 bytes each, when something drew into the texture.</summary>
+        /// <summary>Pixels in the texture's format, row by row, when something drew into the texture.</summary>
         public byte[] Pixels { get; set; }
         public bool IsDisposed { get; private set; }
 
@@ -29,6 +29,7 @@ namespace Stride.Graphics
     public enum PixelFormat
     {
         None = 0,
+        R16G16B16A16_Float = 10,
         R8G8B8A8_UNorm = 28,
         R8G8B8A8_UNorm_SRgb = 29,
         B8G8R8A8_UNorm = 87,

@@ -29,6 +29,9 @@ namespace VL.AppServices
                     items.SetValue(Parse(elementType, parts[i]), i);
                 return Activator.CreateInstance(type, items);
             }
+            // Vectors and colours: their float components, comma separated.
+            if (type.Namespace == "Stride.Core.Mathematics")
+                return Activator.CreateInstance(type, Array.ConvertAll(value.Split(','), s => (object)float.Parse(s, CultureInfo.InvariantCulture)));
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }
     }
