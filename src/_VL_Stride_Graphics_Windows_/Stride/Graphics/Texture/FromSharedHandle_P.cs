@@ -9,10 +9,18 @@ using global::System.Linq;
 using global::System.Collections.Generic;
 using global::System.Collections.Immutable;
 using global::Stride.Core;
+using global::Stride.Core.Assets;
 using global::Stride.Core.Annotations;
 using global::Stride.Core.Serialization;
 using global::Stride.Core.Mathematics;
 using global::Stride.Graphics;
+using global::Stride.Shaders;
+using global::Stride.Rendering;
+using global::Stride.Rendering.Materials;
+using global::Stride.Rendering.Materials.ComputeColors;
+using global::VL.Lib.Basics.Video;
+using global::Stride.Rendering.Images;
+using VL.Stride.Core;
 using _RootNamespace = global::_VL_Stride_Graphics_Windows_.Stride.Graphics.Texture;
 #pragma warning restore 105
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using VL.Core;
+using VL.Lib.Basics.Resources;
 using VL.Core.CompilerServices;
 using VL.Core.Import;
 using VL.AppServices;
