@@ -11,7 +11,7 @@ using _VL_Stride_Assets_Windows_.Stride.Assets;
 
 namespace Tests
 {
-    public class AssetTests : IDisposable
+    public class AssetTests : GameTest
     {
         /// <summary>A texture asset the builder turns into a texture of the given size.</summary>
         sealed class SizedTextureAsset : Stride.Core.Assets.Asset
@@ -21,22 +21,7 @@ namespace Tests
 
         static AssetTests() => AssetCompiler.Register<SizedTextureAsset>((item, asset) => new Texture(asset.Size, asset.Size, PixelFormat.R8G8B8A8_UNorm));
 
-        readonly string folder = Directory.CreateTempSubdirectory("assets").FullName;
-        readonly IDisposable app = new AppHost().MakeCurrent();
-        readonly Game game;
-
-        public AssetTests()
-        {
-            game = new Game(folder);
-            NodeContext.CurrentRoot.AppHost.Services.RegisterService(game);
-            VL.Stride.Assets.AssetsInitializer.InitializeGame(game);
-        }
-
-        public void Dispose()
-        {
-            app.Dispose();
-            Directory.Delete(folder, true);
-        }
+        public AssetTests() : base("assets", contentInFolder: true) { }
 
         void WriteImage(string url, int width, int height)
         {

@@ -12,24 +12,9 @@ using _VL_Stride_Assets_Windows_.Stride.Assets;
 
 namespace Tests
 {
-    public class FileTests : IDisposable
+    public class FileTests : GameTest
     {
-        readonly string folder = Directory.CreateTempSubdirectory("files").FullName;
-        readonly IDisposable app = new AppHost().MakeCurrent();
-        readonly Game game;
-
-        public FileTests()
-        {
-            game = new Game();
-            NodeContext.CurrentRoot.AppHost.Services.RegisterService(game);
-            VL.Stride.Assets.AssetsInitializer.InitializeGame(game);
-        }
-
-        public void Dispose()
-        {
-            app.Dispose();
-            Directory.Delete(folder, true);
-        }
+        public FileTests() : base("files") { }
 
         string Write(string name, string text)
         {

@@ -13,16 +13,10 @@ using _VL_Stride_Assets_Windows_.Stride.Assets;
 
 namespace Tests
 {
-    public class ProjectTests : IDisposable
+    public class ProjectTests : GameTest
     {
-        readonly string folder = Directory.CreateTempSubdirectory("project").FullName;
-        readonly IDisposable app = new AppHost().MakeCurrent();
-        readonly Game game = new Game();
-
-        public ProjectTests()
+        public ProjectTests() : base("project")
         {
-            NodeContext.CurrentRoot.AppHost.Services.RegisterService(game);
-            VL.Stride.Assets.AssetsInitializer.InitializeGame(game);
             // A project of two asset files: a texture made from an image and a model made from a mesh file.
             Directory.CreateDirectory(Path.Combine(folder, "Models"));
             using (var bitmap = new SkiaSharp.SKBitmap(8, 4))
@@ -31,12 +25,6 @@ namespace Tests
             File.WriteAllText(Path.Combine(folder, "Models", "box.obj"), "v 0 0 0\n");
             File.WriteAllText(Path.Combine(folder, "Brick.sdtex"), $"!Texture\nId: {Guid.NewGuid()}\nSource: !file brick.png\n");
             File.WriteAllText(Path.Combine(folder, "Models", "Box.sdm3d"), $"!Model\nId: {Guid.NewGuid()}\nSource: !file box.obj\n");
-        }
-
-        public void Dispose()
-        {
-            app.Dispose();
-            Directory.Delete(folder, true);
         }
 
         static PackageSession SessionOf(ExistingProject_C node)
