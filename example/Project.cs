@@ -31,17 +31,8 @@ namespace Example
             var info = AssetItemInfo_P.Create(context);
             var load = LoadProjectAssets_P<object>.Create(context);
             project.Update();
-            IEnumerable<AssetItem> items;
-            try
-            {
-                project.AddProject(true, projectFolder, out var assets);
-                items = assets;
-            }
-            catch (NullReferenceException)
-            {
-                output.WriteLine($"AddProject: no project at '{projectFolder}': Assets cannot be read (NullReferenceException), Project: {project.Project?.ToString() ?? "none"}");
-                items = Array.Empty<AssetItem>();
-            }
+            project.AddProject(true, projectFolder, out var assets);
+            IEnumerable<AssetItem> items = assets;
             output.WriteLine($"project '{projectFolder}': {items.Count()} asset items");
             foreach (var item in items)
             {

@@ -91,6 +91,18 @@ namespace Tests
         }
 
         [Fact]
+        public void WithNoProjectLoadedTheAssetsAreEmpty()
+        {
+            var node = ExistingProject_C.Create(NodeContext.CurrentRoot).Update();
+            node.AddProject(false, folder, out var assets);
+            Assert.Empty(assets);
+            node.AddProject(true, Path.Combine(folder, "missing"), out assets);
+            Assert.Null(node.Project);
+            Assert.Empty(assets);
+            ((IDisposable)node).Dispose();
+        }
+
+        [Fact]
         public void AnAssetNoLongerInTheProjectIsUnloadedAndDisposingTheLoadedOnesUnloadsAll()
         {
             var project = AddProject(out var assets);

@@ -115,10 +115,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             }
             
             this.Project = resultProject;
-            // This dereferences resultProject. If Add has never been set, Project is still null
-            // and reading its assets fails, so Add must be set at least once before the Assets
-            // output is read.
-            Assets_Out = resultProject.Package.Assets;
+            // If Add has never been set, or the project could not be loaded, Project is null and
+            // Assets is an empty collection.
+            Assets_Out = resultProject?.Package.Assets ?? new global::Stride.Core.Assets.Package().Assets;
             
 
             return this;

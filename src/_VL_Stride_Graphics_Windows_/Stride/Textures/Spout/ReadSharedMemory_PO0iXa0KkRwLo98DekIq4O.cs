@@ -95,7 +95,8 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                         // OpenExisting throws when no mapping with this name exists, or when the
                         // name is empty or null. The Try region then reports the failure through
                         // the Success and Error outputs.
-                        var accessor = (System.IO.MemoryMappedFiles.MemoryMappedFile.OpenExisting (Name_In)).CreateViewStream();
+                        using var mappedFile = System.IO.MemoryMappedFiles.MemoryMappedFile.OpenExisting (Name_In);
+                        using var accessor = mappedFile.CreateViewStream();
                         var Stream = accessor;
                         // The flush happens before the read, so it only applies to this view
                         // stream.

@@ -125,10 +125,10 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
                                         // surrounding Try and come back as Success = false with
                                         // the message in Error, so Update itself does not throw
                                         // for them.
-                                        var bs = global::System.IO.Stream.Synchronized(
-                                            global::System.IO.MemoryMappedFiles.MemoryMappedFile
-                                              .OpenExisting(Name_In)
-                                              .CreateViewStream());
+                                        using var mappedFile = global::System.IO.MemoryMappedFiles.MemoryMappedFile
+                                              .OpenExisting(Name_In);
+                                        using var bs = global::System.IO.Stream.Synchronized(
+                                            mappedFile.CreateViewStream());
 
                                         byte[] _b_;
                                         int _l_;
