@@ -4,13 +4,13 @@ namespace _VL_Stride_Assets_Windows_.Stride
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="OpwXTKxodpcLMuzoaGSQfF", PersistentId="ULBprqvLI8MMadQZyRlyfn", Name="VL.Stride.Assets.WindowsApplication")]
     [VL.Core.CompilerServices.NameAttribute("VL.Stride.Assets.WindowsApplication")]
     [VL.Core.Import.CategoryAttribute("Stride")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class VL_Stride_Assets_WindowsApplication_P : VL.Core.PatchedObject<VL_Stride_Assets_WindowsApplication_P>, System.IDisposable
     {
         [VL.Core.CompilerServices.CreateNewAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="OpwXTKxodpcLMuzoaGSQfF", PersistentId="VZ3iox2ECRHPqFm2YE1qhG", Name="Create")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static VL_Stride_Assets_WindowsApplication_P Create([VL.Core.Import.PinAttribute(Name="Node Context", Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -25,7 +25,7 @@ namespace _VL_Stride_Assets_Windows_.Stride
         [VL.Core.CompilerServices.CreateDefaultAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(Name="CreateDefault")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static VL_Stride_Assets_WindowsApplication_P CreateDefault()
         {
@@ -51,7 +51,7 @@ namespace _VL_Stride_Assets_Windows_.Stride
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="OpwXTKxodpcLMuzoaGSQfF", PersistentId="GjYn1W6RBp3QHDATem5iCW", Name="Update")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public _VL_Stride_Assets_Windows_.Stride.VL_Stride_Assets_WindowsApplication_P Update()
         {
@@ -59,7 +59,7 @@ namespace _VL_Stride_Assets_Windows_.Stride
             return this;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public _VL_Stride_Assets_Windows_.Stride.VL_Stride_Assets_WindowsApplication_P __Create__([VL.Core.Import.PinAttribute(Name="Node Context", Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -69,7 +69,7 @@ namespace _VL_Stride_Assets_Windows_.Stride
             return this;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public _VL_Stride_Assets_Windows_.Stride.VL_Stride_Assets_WindowsApplication_P __CreateDefault__()
         {
