@@ -7,9 +7,7 @@ namespace _VL_Stride_Windows_
     {
         public void CreateDefault(out float Output_Out)
         {
-            float value;
-            _CoreLibBasics_.Primitive._Operations_.CreateDefault_Generic<float>(out value);
-            Output_Out = value;
+            _CoreLibBasics_.Primitive._Operations_.CreateDefault_Generic<float>(out Output_Out);
         }
     }
 }
