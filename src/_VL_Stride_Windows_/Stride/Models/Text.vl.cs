@@ -617,7 +617,7 @@ namespace _VL_Stride_Windows_.Stride.Models
         /// The copy is shallow, so both instances share the cache and the entity. It is used by the
         /// immutable paths, which then overwrite only the changed fields.
         /// </summary>
-        public Text_PtYJpsdGYtkMRQF9qFLar4(Text_PtYJpsdGYtkMRQF9qFLar4 other) : base((VL.Core.PatchedObject)other)
+        public Text_PtYJpsdGYtkMRQF9qFLar4(Text_PtYJpsdGYtkMRQF9qFLar4 other) : base(other)
         {
             this.__cache_Lr3tykCz3vIO8hCEgNgmse = other.__cache_Lr3tykCz3vIO8hCEgNgmse;
             this.__p_Eke3hKmVMUELHlyEQxpoh0 = other.__p_Eke3hKmVMUELHlyEQxpoh0;
