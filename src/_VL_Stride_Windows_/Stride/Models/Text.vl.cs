@@ -467,11 +467,11 @@ namespace _VL_Stride_Windows_.Stride.Models
                 VL.AppServices.CompilationHelper.WritePin<bool>(Cache.__p_Rl8J3AOvl6FPn6LUyAJ0Si.Inputs[1], ref cp_JHU8wPMvK0XN0530v2DSha);
                 VL.AppServices.CompilationHelper.ReadPin<global::Stride.Graphics.DepthStencilStateDescription>(Cache.__p_Rl8J3AOvl6FPn6LUyAJ0Si.Outputs[0], out var cp_GkjmO17dAuhQUeGYpWwd3Y);
                 global::Stride.Core.Mathematics.Color4 cp_BIjnZnjyCouL1zDfOSweIN = __c_Il0e6QJXJgPQFr2oKclnMc;
-                var NumberNode_R2SHVw2ofJqPlsX8ci6AJR = _VL_Stride_Runtime_TypeForwards_.Stride.API.Graphics.RasterizerStateDescription._Operations_.CreateDefault_H();
+                var cp_RasterizerState = _VL_Stride_Runtime_TypeForwards_.Stride.API.Graphics.RasterizerStateDescription._Operations_.CreateDefault_H();
                 VL.Lib.Mathematics.SizeMode cp_PlDCIG0zkebM9UwUV6x5Dd = __c_SjlH04zwIpRO84k9h3F8he;
                 // Anchor_In places the quad relative to its transform with the original texture
                 // aspect kept. The MeshRenderer it outputs is the only value the cache stores.
-                global::_VL_Stride_Rendering_.Stride.Models.Meshes.QuadRenderer_THN6uQm7kG3OaRum91XHwL cp_BK0E6omW5ezOTnKwAW2gN8 = Cache.__p_ATMAjzTAr15MnkLo4POhd6.Update(cp_FHivfa0EuO0NbrBE8leiNC, cp_ObUznNFx3ZoPrJZIA6mq3X, cp_BIjnZnjyCouL1zDfOSweIN, cp_EtCwQW4rfxCOKdTRCLppIC, NumberNode_R2SHVw2ofJqPlsX8ci6AJR, cp_GkjmO17dAuhQUeGYpWwd3Y, cp_PlDCIG0zkebM9UwUV6x5Dd, Anchor_In, out global::_VL_Stride_Rendering_.Stride.Rendering.MeshRenderer_C cp_D1bU2CghpZiLpoJ3UvKCec);
+                global::_VL_Stride_Rendering_.Stride.Models.Meshes.QuadRenderer_THN6uQm7kG3OaRum91XHwL cp_BK0E6omW5ezOTnKwAW2gN8 = Cache.__p_ATMAjzTAr15MnkLo4POhd6.Update(cp_FHivfa0EuO0NbrBE8leiNC, cp_ObUznNFx3ZoPrJZIA6mq3X, cp_BIjnZnjyCouL1zDfOSweIN, cp_EtCwQW4rfxCOKdTRCLppIC, cp_RasterizerState, cp_GkjmO17dAuhQUeGYpWwd3Y, cp_PlDCIG0zkebM9UwUV6x5Dd, Anchor_In, out global::_VL_Stride_Rendering_.Stride.Rendering.MeshRenderer_C cp_D1bU2CghpZiLpoJ3UvKCec);
                 // In an immutable context a new state object is created only if some inner node or
                 // spread changed. Otherwise the same instance is kept.
                 if (c.IsImmutable)
@@ -513,7 +513,7 @@ namespace _VL_Stride_Windows_.Stride.Models
                     c.IsImmutable,
                     __CacheOutputsChanged);
             }
-            var NumberNode_Wog6SZodbtZewywJ5N9iY8 = CacheOutputs.Item1;
+            var cp_MeshRenderer = CacheOutputs.Item1;
             int cp_MNaEN5TvgyAObWWxOxW07m = 1;
             // The render entity steps run on every call, outside the cache: the transform, then
             // the renderer and stage, then Enabled. Each setter returns the entity that the next
@@ -523,7 +523,7 @@ namespace _VL_Stride_Windows_.Stride.Models
             {
                 cp_VWWCq5QYuuqLUW5FvtcoKs = this.__p_Eke3hKmVMUELHlyEQxpoh0.SetTransformation(Transformation_In);
             }
-            cp_HrqJadpTgsALbqvmSrXoCc = NumberNode_Wog6SZodbtZewywJ5N9iY8;
+            cp_HrqJadpTgsALbqvmSrXoCc = cp_MeshRenderer;
             // This boolean passed with the renderer and the Transparent stage is always false.
             cp_NSZ5Nrl9ci9M9C2sMDos0e = false;
             int cp_SJyie6hsB7AL9WV7RVOlf9 = 1;
