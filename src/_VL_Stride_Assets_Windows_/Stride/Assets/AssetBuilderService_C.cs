@@ -19,7 +19,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     [Serializable]
     [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "CCi3edGK81TL0vKYck5fXA", Name = "AssetBuilderService")]
     [Name("AssetBuilderService")]
-    [Smell((SymbolSmell)16)]
+    [Smell(SymbolSmell.Hidden)]
     public sealed class AssetBuilderService_C : PatchedObject, IDisposable
     {
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "CCi3edGK81TL0vKYck5fXA", Name = "Incremental Builder", IsManaged = true)]
@@ -32,7 +32,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         public PackageSession Session;
 
         [CreateNew]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public static AssetBuilderService_C Create([Pin("Node Context", PinVisibility.Hidden, false, PinGroupKind.None, 0)] NodeContext Node_Context)
         {
@@ -43,7 +43,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 
         [CreateDefault]
-        [Smell((SymbolSmell)24)]
+        [Smell(SymbolSmell.Internal | SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public static AssetBuilderService_C CreateDefault()
         {
@@ -51,7 +51,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return result.__CreateDefault__();
         }
 
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public AssetBuilderService_C __Create__([Pin("Node Context", PinVisibility.Hidden, false, PinGroupKind.None, 0)] NodeContext Node_Context)
         {
@@ -62,7 +62,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return this;
         }
 
-        [Smell((SymbolSmell)24)]
+        [Smell(SymbolSmell.Internal | SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public AssetBuilderService_C __CreateDefault__()
         {
@@ -73,7 +73,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return this;
         }
 
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public AssetBuilderService_C GetContentLoader([Pin("Content Loader", PinVisibility.Visible, false, PinGroupKind.None, 0)] out RuntimeContentLoader Content_Loader_Out)
         {
@@ -81,7 +81,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return this;
         }
 
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public AssetBuilderService_C GetRuntimePackage([Pin("Package", PinVisibility.Visible, false, PinGroupKind.None, 0)] out Package Package_Out, [Pin("Session", PinVisibility.Visible, false, PinGroupKind.None, 0)] out PackageSession Session_Out)
         {
@@ -90,7 +90,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return this;
         }
 
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public AssetBuilderService_C GetLogger([Pin("Logger", PinVisibility.Visible, false, PinGroupKind.None, 0)] out Logger Logger_Out)
         {
@@ -103,7 +103,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         /// Recursive asks for the items' dependencies too; the items handed in here carry none of their own, so they
         /// are queued as they are.
         /// </summary>
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public AssetBuilderService_C BuildAsync([Pin("Recursive", PinVisibility.Visible, false, PinGroupKind.None, 0)] bool Recursive_In, [Pin("Assets To Build", PinVisibility.Visible, false, PinGroupKind.None, 0)] IEnumerable<AssetItem> Assets_To_Build_In)
         {

@@ -7,7 +7,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     [global::System.Serializable]
     [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 381189u, DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "F2ZxHcXlgsRPgsjnt4K59r", Name = "AssetItemInfo")]
     [global::VL.Core.CompilerServices.NameAttribute("AssetItemInfo")]
-    [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)8)]
+    [global::VL.Core.CompilerServices.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
     public sealed class AssetItemInfo_F2ZxHcXlgsRPgsjnt4K59r : global::VL.Core.PatchedObject, global::System.IDisposable
     {
         /// <summary>
@@ -20,7 +20,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "Fm1SEn0uN2KNpcaxcnp7pr", Name = "Create")]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.CompilerServices.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.CompilerServices.Pin("Output", global::VL.Model.PinVisibility.Visible, true, global::VL.Model.PinGroupKind.None, 0)]
         public static global::_VL_Stride_Assets_Windows_.Stride.Assets.AssetItemInfo_F2ZxHcXlgsRPgsjnt4K59r Create([global::VL.Core.CompilerServices.Pin("Node Context", global::VL.Model.PinVisibility.Hidden, false, global::VL.Model.PinGroupKind.None, 0)] global::VL.Core.NodeContext @Node_Context)
         {
@@ -30,7 +30,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         
         [global::VL.Core.CompilerServices.CreateDefaultAttribute()]
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.CompilerServices.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.CompilerServices.Pin("Output", global::VL.Model.PinVisibility.Visible, true, global::VL.Model.PinGroupKind.None, 0)]
         public static global::_VL_Stride_Assets_Windows_.Stride.Assets.AssetItemInfo_F2ZxHcXlgsRPgsjnt4K59r CreateDefault()
         {
@@ -39,7 +39,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
         
         [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "UMmxZQmD0KAO9va3Gt5oPg", Name = "Update")]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.CompilerServices.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.CompilerServices.Pin("Output", global::VL.Model.PinVisibility.Visible, true, global::VL.Model.PinGroupKind.None, 0)]
         public global::_VL_Stride_Assets_Windows_.Stride.Assets.AssetItemInfo_F2ZxHcXlgsRPgsjnt4K59r Update([global::VL.Core.CompilerServices.Pin("AssetItem", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] global::Stride.Core.Assets.AssetItem @AssetItem_In, [global::VL.Core.CompilerServices.Pin("Asset", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out global::Stride.Core.Assets.Asset @Asset_Out, [global::VL.Core.CompilerServices.Pin("Is Dirty", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out bool @Is_Dirty_Out, [global::VL.Core.CompilerServices.Pin("Full Path", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out global::Stride.Core.IO.UFile @Full_Path_Out, [global::VL.Core.CompilerServices.Pin("Location", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out global::Stride.Core.IO.UFile @Location_Out, [global::VL.Core.CompilerServices.Pin("Id", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out global::Stride.Core.Assets.AssetId @Id_Out, [global::VL.Core.CompilerServices.Pin("Source Folder", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out global::Stride.Core.IO.UDirectory @Source_Folder_Out, [global::VL.Core.CompilerServices.Pin("Is Deleted", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out bool @Is_Deleted_Out, [global::VL.Core.CompilerServices.Pin("Version", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out long @Version_Out, [global::VL.Core.CompilerServices.Pin("Yaml Metadata", global::VL.Model.PinVisibility.Visible, false, global::VL.Model.PinGroupKind.None, 0)] out global::Stride.Core.Assets.Yaml.AttachedYamlAssetMetadata @Yaml_Metadata_Out)
         {
@@ -101,7 +101,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return __this;
         }
         
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.CompilerServices.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.CompilerServices.Pin("Output", global::VL.Model.PinVisibility.Visible, true, global::VL.Model.PinGroupKind.None, 0)]
         public global::_VL_Stride_Assets_Windows_.Stride.Assets.AssetItemInfo_F2ZxHcXlgsRPgsjnt4K59r @__Create__([global::VL.Core.CompilerServices.Pin("Node Context", global::VL.Model.PinVisibility.Hidden, false, global::VL.Model.PinGroupKind.None, 0)] global::VL.Core.NodeContext @Node_Context)
         {
@@ -113,7 +113,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return __this;
         }
         
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.CompilerServices.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.CompilerServices.Pin("Output", global::VL.Model.PinVisibility.Visible, true, global::VL.Model.PinGroupKind.None, 0)]
         public global::_VL_Stride_Assets_Windows_.Stride.Assets.AssetItemInfo_F2ZxHcXlgsRPgsjnt4K59r @__CreateDefault__()
         {

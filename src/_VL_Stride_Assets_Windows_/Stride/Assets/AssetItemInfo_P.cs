@@ -13,7 +13,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "F2ZxHcXlgsRPgsjnt4K59r", Name = "AssetItemInfo")]
     [VL.Core.CompilerServices.NameAttribute("AssetItemInfo")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class AssetItemInfo_P : VL.Core.PatchedObject<AssetItemInfo_P>, System.IDisposable
     {
         /// <summary>
@@ -32,7 +32,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         [VL.Core.CompilerServices.CreateNewAttribute()]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "Fm1SEn0uN2KNpcaxcnp7pr", Name = "Create")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public static AssetItemInfo_P? Create([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -47,7 +47,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         [VL.Core.CompilerServices.CreateDefaultAttribute()]
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public static AssetItemInfo_P CreateDefault()
         {
@@ -71,7 +71,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "UMmxZQmD0KAO9va3Gt5oPg", Name = "Update")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public AssetItemInfo_P Update([VL.Core.Import.PinAttribute(Name = "AssetItem")] global::Stride.Core.Assets.AssetItem AssetItem_In, [VL.Core.Import.PinAttribute(Name = "Asset")] out global::Stride.Core.Assets.Asset Asset_Out, [VL.Core.Import.PinAttribute(Name = "Is Dirty")] out System.Boolean Is_Dirty_Out, [VL.Core.Import.PinAttribute(Name = "Full Path")] out global::Stride.Core.IO.UFile Full_Path_Out, [VL.Core.Import.PinAttribute(Name = "Location")] out global::Stride.Core.IO.UFile Location_Out, [VL.Core.Import.PinAttribute(Name = "Id")] out global::Stride.Core.Assets.AssetId Id_Out, [VL.Core.Import.PinAttribute(Name = "Source Folder")] out global::Stride.Core.IO.UDirectory Source_Folder_Out, [VL.Core.Import.PinAttribute(Name = "Is Deleted")] out System.Boolean Is_Deleted_Out, [VL.Core.Import.PinAttribute(Name = "Version")] out System.Int64 Version_Out, [VL.Core.Import.PinAttribute(Name = "Yaml Metadata")] out global::Stride.Core.Assets.Yaml.AttachedYamlAssetMetadata Yaml_Metadata_Out)
         {
@@ -155,7 +155,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return __result__;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public AssetItemInfo_P __Create__([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -167,7 +167,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return __result__;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public AssetItemInfo_P __CreateDefault__()
         {

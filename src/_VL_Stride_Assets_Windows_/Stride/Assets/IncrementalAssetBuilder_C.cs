@@ -17,7 +17,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     [Serializable]
     [Element(TracingId = 379473u, DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "S05QiWhSMYPQAKlrBTDI5O", Name = "IncrementalAssetBuilder")]
     [Name("IncrementalAssetBuilder")]
-    [Smell((SymbolSmell)16)]
+    [Smell(SymbolSmell.Hidden)]
     public sealed class IncrementalAssetBuilder_C : PatchedObject, IDisposable
     {
         [Element(TracingId = 379483u, DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "JSoz1np3cIvLcylSAeHOgK", Name = "__slot_JSoz1np3cIvLcylSAeHOgK")]
@@ -40,7 +40,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
         [CreateNew]
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "TJ2qyz3HdSaMDvUDuFQ40F", Name = "Create")]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public static IncrementalAssetBuilder_C Create([Pin("Node Context", PinVisibility.Hidden, false, PinGroupKind.None, 0)] NodeContext Node_Context)
         {
@@ -53,7 +53,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
         [CreateDefault]
         [Element(Name = "CreateDefault")]
-        [Smell((SymbolSmell)24)]
+        [Smell(SymbolSmell.Internal | SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public static IncrementalAssetBuilder_C CreateDefault()
         {
@@ -62,7 +62,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "StnvE6K7wOiOntzDB28KN3", Name = "BuildAsync")]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C BuildAsync([Pin("Assets To Rebuild", PinVisibility.Visible, false, PinGroupKind.None, 0)] IEnumerable<AssetItem> Assets_To_Rebuild_In)
         {
@@ -75,7 +75,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "JA1hNu2j0JEPnsPaVhkFlU", Name = "GetContentLoader")]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C GetContentLoader([Pin("Content Loader", PinVisibility.Visible, false, PinGroupKind.None, 0)] out RuntimeContentLoader Content_Loader_Out)
         {
@@ -86,7 +86,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "CMXl7XKSHDEMd6i7lOy4ZC", Name = "GetLogger")]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C GetLogger([Pin("Logger", PinVisibility.Visible, false, PinGroupKind.None, 0)] out Logger Logger_Out)
         {
@@ -97,7 +97,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "T1NiItJKu9oQKq75zirmOv", Name = "GetAssetBuiltEvent")]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C GetAssetBuiltEvent([Pin("On Asset Built", PinVisibility.Visible, false, PinGroupKind.None, 0)] out IObservable<Tuple<RuntimeContentLoader.ReloadingAsset, object>> On_Asset_Built_Out)
         {
@@ -108,7 +108,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "SEJkytDJmgnLdwX53za7y7", Name = "BuildSync")]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C BuildSync()
         {
@@ -117,7 +117,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return this;
         }
 
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C __Create__([Pin("Node Context", PinVisibility.Hidden, false, PinGroupKind.None, 0)] NodeContext Node_Context)
         {
@@ -188,7 +188,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
         [Element(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "KyIr7SngN8YPKhDZpgFiwD", Name = "Dispose")]
         [Name("Dispose")]
-        [Smell((SymbolSmell)16)]
+        [Smell(SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C Dispose_()
         {
@@ -208,7 +208,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             }
         }
 
-        [Smell((SymbolSmell)24)]
+        [Smell(SymbolSmell.Internal | SymbolSmell.Hidden)]
         [return: Pin("Output", PinVisibility.Visible, true, PinGroupKind.None, 0)]
         public IncrementalAssetBuilder_C __CreateDefault__()
         {

@@ -13,7 +13,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "VmTWNKE7B5VPMgb0RdtwUC", Name = "ListAssets")]
     [VL.Core.CompilerServices.NameAttribute("ListAssets")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class ListAssets_P : VL.Core.PatchedObject<ListAssets_P>, System.IDisposable
     {
         /// <summary>
@@ -34,7 +34,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         [VL.Core.CompilerServices.CreateNewAttribute()]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "TyBWItDrNP6Pa9dY1jNyHc", Name = "Create")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public static ListAssets_P? Create([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -50,7 +50,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         [VL.Core.CompilerServices.CreateDefaultAttribute()]
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public static ListAssets_P CreateDefault()
         {
@@ -77,7 +77,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "UxjARY1tJUpO8GukPNG01h", Name = "Update")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public ListAssets_P Update([VL.Core.Import.PinAttribute(Name = "Loaded Asset Items")] out System.Collections.Generic.IReadOnlyCollection<global::Stride.Core.Assets.AssetItem> Loaded_Asset_Items_Out, [VL.Core.Import.PinAttribute(Name = "Requested Assets")] out System.Collections.Generic.IReadOnlyCollection<System.Collections.Generic.KeyValuePair<string, VL.Stride.Assets.AssetWrapperBase>> Requested_Assets_Out)
         {
@@ -114,7 +114,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return __result__;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public ListAssets_P __Create__([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -127,7 +127,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return __result__;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public ListAssets_P __CreateDefault__()
         {

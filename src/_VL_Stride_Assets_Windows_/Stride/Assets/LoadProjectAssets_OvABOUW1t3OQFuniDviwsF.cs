@@ -3,7 +3,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     [VL.AppServices.CompilerServices.ElementAttribute(TracingId = 380786u, DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "OvABOUW1t3OQFuniDviwsF", Name = "LoadProjectAssets")]
     [System.Serializable]
     [VL.Core.CompilerServices.NameAttribute("LoadProjectAssets")]
-    [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> : VL.Core.PatchedObject, System.IDisposable
     {
         [VL.AppServices.CompilerServices.ElementAttribute(TracingId = 380794u, DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "MMRmmFgXzaHPQiObbxfY1z", Name = "Urls")]
@@ -57,9 +57,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         
         [VL.Core.CompilerServices.CreateNewAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "O4WP2dxRNE3LVixm4yTuJc", Name = "Create")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)24)]
-        [return: VL.Core.CompilerServices.PinAttribute("Output", (VL.Model.PinVisibility)0, true, (VL.Model.PinGroupKind)0, 0)]
-        public static LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> Create([VL.Core.CompilerServices.PinAttribute("Node Context", (VL.Model.PinVisibility)2, false, (VL.Model.PinGroupKind)0, 0)] VL.Core.NodeContext Node_Context)
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
+        [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
+        public static LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> Create([VL.Core.CompilerServices.PinAttribute("Node Context", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.None, 0)] VL.Core.NodeContext Node_Context)
         {
             LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> @this = new LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T>(Node_Context, VL.Core.PatchedObject.NewIdentity());
             return @this.__Create__(Node_Context);
@@ -67,8 +67,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
         [VL.Core.CompilerServices.CreateDefaultAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)24)]
-        [return: VL.Core.CompilerServices.PinAttribute("Output", (VL.Model.PinVisibility)0, true, (VL.Model.PinGroupKind)0, 0)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
+        [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public static LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> CreateDefault()
         {
             LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> @this = new LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T>(VL.Core.NodeContext.Default, VL.Core.PatchedObject.NewIdentity());
@@ -76,9 +76,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "LALjo0jsZIoNYf8OOUJLEe", Name = "Update")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)24)]
-        [return: VL.Core.CompilerServices.PinAttribute("Output", (VL.Model.PinVisibility)0, true, (VL.Model.PinGroupKind)0, 0)]
-        public LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> Update<T2, AdM>([VL.Core.CompilerServices.PinAttribute("Asset Items", (VL.Model.PinVisibility)0, false, (VL.Model.PinGroupKind)0, 0)] T2 Asset_Items_In, [VL.Core.CompilerServices.PinAttribute("Execution Order Helper", (VL.Model.PinVisibility)0, false, (VL.Model.PinGroupKind)0, 0)] object Execution_Order_Helper_In, [VL.Core.CompilerServices.PinAttribute("Urls", (VL.Model.PinVisibility)0, false, (VL.Model.PinGroupKind)0, 0)] out VL.Lib.Collections.Spread<string> Urls_Out, [VL.Core.CompilerServices.PinAttribute("Is Loading", (VL.Model.PinVisibility)0, false, (VL.Model.PinGroupKind)0, 0)] out VL.Lib.Collections.Spread<_CoreLibBasics_.Primitive.Reference_C<bool>> Is_Loading_Out, [VL.Core.CompilerServices.PinAttribute("Content", (VL.Model.PinVisibility)0, false, (VL.Model.PinGroupKind)0, 0)] out VL.Lib.Collections.Spread<System.IObservable<T>> Content_Out) where T2 : System.Collections.Generic.IEnumerable<global::Stride.Core.Assets.AssetItem> where AdM : struct, _CoreLibBasics_.Primitive.IAdaptiveCreateDefault<T>
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
+        [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
+        public LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> Update<T2, AdM>([VL.Core.CompilerServices.PinAttribute("Asset Items", VL.Model.PinVisibility.Visible, false, VL.Model.PinGroupKind.None, 0)] T2 Asset_Items_In, [VL.Core.CompilerServices.PinAttribute("Execution Order Helper", VL.Model.PinVisibility.Visible, false, VL.Model.PinGroupKind.None, 0)] object Execution_Order_Helper_In, [VL.Core.CompilerServices.PinAttribute("Urls", VL.Model.PinVisibility.Visible, false, VL.Model.PinGroupKind.None, 0)] out VL.Lib.Collections.Spread<string> Urls_Out, [VL.Core.CompilerServices.PinAttribute("Is Loading", VL.Model.PinVisibility.Visible, false, VL.Model.PinGroupKind.None, 0)] out VL.Lib.Collections.Spread<_CoreLibBasics_.Primitive.Reference_C<bool>> Is_Loading_Out, [VL.Core.CompilerServices.PinAttribute("Content", VL.Model.PinVisibility.Visible, false, VL.Model.PinGroupKind.None, 0)] out VL.Lib.Collections.Spread<System.IObservable<T>> Content_Out) where T2 : System.Collections.Generic.IEnumerable<global::Stride.Core.Assets.AssetItem> where AdM : struct, _CoreLibBasics_.Primitive.IAdaptiveCreateDefault<T>
         {
             VL.Lib.Collections.Spread<string> urls = default;
             VL.Lib.Collections.Spread<_CoreLibBasics_.Primitive.Reference_C<bool>> Is_Loading = default;
@@ -215,9 +215,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return __this___6;
         }
         
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)24)]
-        [return: VL.Core.CompilerServices.PinAttribute("Output", (VL.Model.PinVisibility)0, true, (VL.Model.PinGroupKind)0, 0)]
-        public LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> __Create__([VL.Core.CompilerServices.PinAttribute("Node Context", (VL.Model.PinVisibility)2, false, (VL.Model.PinGroupKind)0, 0)] VL.Core.NodeContext Node_Context)
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
+        [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
+        public LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> __Create__([VL.Core.CompilerServices.PinAttribute("Node Context", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.None, 0)] VL.Core.NodeContext Node_Context)
         {
             // This guards against stack overflow, since creating nested nodes can recurse.
             System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
@@ -238,8 +238,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "BKXJE9PHJW5LChVzD6Rjrh", Name = "Dispose")]
         [VL.Core.CompilerServices.NameAttribute("Dispose")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)24)]
-        [return: VL.Core.CompilerServices.PinAttribute("Output", (VL.Model.PinVisibility)0, true, (VL.Model.PinGroupKind)0, 0)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
+        [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> Dispose_()
         {
             // The assets unloaded are the addresses from the last Update. If Update never ran,
@@ -284,8 +284,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             } // end using
         }
         
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)24)]
-        [return: VL.Core.CompilerServices.PinAttribute("Output", (VL.Model.PinVisibility)0, true, (VL.Model.PinGroupKind)0, 0)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
+        [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public LoadProjectAssets_OvABOUW1t3OQFuniDviwsF<T> __CreateDefault__()
         {
             _ = VL.Core.NodeContext.Default;

@@ -2,7 +2,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {
         [System.Serializable]
         [VL.Core.CompilerServices.NameAttribute("LoadProjectAssets")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(8))]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "OvABOUW1t3OQFuniDviwsF", Name = "LoadProjectAssets")]
         public sealed class LoadProjectAssets_P<T> : VL.Core.PatchedObject<LoadProjectAssets_P<T>> , System.IDisposable
         {
@@ -66,7 +66,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             
             [VL.Core.CompilerServices.CreateNewAttribute()]
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "O4WP2dxRNE3LVixm4yTuJc", Name = "Create")]
             public static LoadProjectAssets_P<T> Create([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.OnlyInspector)] VL.Core.NodeContext Node_Context)
@@ -81,7 +81,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             /// <return pin-name="LoadProjectAssets"/>
             [VL.Core.CompilerServices.CreateDefaultAttribute()]
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
             public static LoadProjectAssets_P<T> CreateDefault()
@@ -95,7 +95,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             }
             
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "LALjo0jsZIoNYf8OOUJLEe", Name = "Update")]
             public LoadProjectAssets_P<T> Update<T2, AdM>([VL.Core.Import.PinAttribute(Name = "Asset Items")] T2 Asset_Items_In, [VL.Core.Import.PinAttribute(Name = "Execution Order Helper")] System.Object Execution_Order_Helper_In, [VL.Core.Import.PinAttribute(Name = "Urls")] out VL.Lib.Collections.Spread<System.String> Urls_Out, [VL.Core.Import.PinAttribute(Name = "Is Loading")] out VL.Lib.Collections.Spread<_CoreLibBasics_.Primitive.Reference_C<System.Boolean>> Is_Loading_Out, [VL.Core.Import.PinAttribute(Name = "Content")] out VL.Lib.Collections.Spread<System.IObservable<T>> Content_Out)
@@ -245,7 +245,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 return retval;
             }
             
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             public LoadProjectAssets_P<T> __Create__([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.OnlyInspector)] VL.Core.NodeContext Node_Context)
             {
@@ -270,7 +270,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             }
             
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "BKXJE9PHJW5LChVzD6Rjrh", Name = "Dispose")]
             [VL.Core.CompilerServices.NameAttribute("Dispose")]
@@ -302,7 +302,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 }
             }
             
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             public LoadProjectAssets_P<T> __CreateDefault__()
             {
