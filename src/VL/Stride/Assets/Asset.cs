@@ -43,7 +43,7 @@ namespace VL.Stride.Assets
         {
             var c = __GetContext__();
             var v = Current_Value;
-            var @as = Builder;
+            var builder = Builder;
 
             // The Changed node remembers the previous URL, so Url_Changed is true only on a frame
             // whose URL differs from the last one seen. That is what makes a URL edit count as a
@@ -61,7 +61,7 @@ namespace VL.Stride.Assets
                 // The builder's store is tried first. Reload_In is passed on separately from
                 // Url_Changed, so the load can tell an explicit reload request from a plain URL
                 // change.
-                Operations.TryLoadExisting<T, AdM>(@as, Url_In, Reload_In, out var load_Value, out var load_continue);
+                Operations.TryLoadExisting<T, AdM>(builder, Url_In, Reload_In, out var load_Value, out var load_Already_Loaded);
 
                 // The running game's content gets the builder result and the URL, and produces the
                 // wrapper that becomes the current value. Game_Value is passed in but is never
@@ -130,7 +130,7 @@ namespace VL.Stride.Assets
             var __c__ = Node_Context;
             // One empty wrapper is shared as both the game value and the current value. This gives
             // Update something to return before the first load.
-            var @as = new AssetWrapper<T>();
+            var emptyWrapper = new AssetWrapper<T>();
             var Stride_Utils_Game__Update__ = Stride.Utils.Game.Create(__c__.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "NfmHQD5LWrsPCkAPzVm0lz", 382023u)).Update(out var Game);
             var Game_Content_New = Game.Content;
             var AssetBuilderService_Get__GetAssetBuilderService__Update__ = GetAssetBuilderService.Create(__c__.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "TtYs3Xuo0g6MMgWwWuiIDE", 382014u)).Update(out var Builder_New);
@@ -138,8 +138,8 @@ namespace VL.Stride.Assets
             // created with.
             var Url_New = "";
             var Game_Content_New2 = Game_Content_New;
-            var Game_Value_New = @as;
-            var Current_Value_New = @as;
+            var Game_Value_New = emptyWrapper;
+            var Current_Value_New = emptyWrapper;
             var __p_IUkyvyg3nUNPzXz6dy2veV_New = VL.Lib.Basics.Control.Changed<string>.Create<AdaptiveImplementations>(__c__.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "IUkyvyg3nUNPzXz6dy2veV", 381994u), true);
             var this_New = this;
             this_New.Builder = Builder_New;

@@ -87,9 +87,9 @@ namespace VL.Stride.Assets
         {
             __GetContext__();
 
-            var @as = __p_Ng5R21wDDtMN5OPyrIrn4G;
+            var asset = __p_Ng5R21wDDtMN5OPyrIrn4G;
 
-            ShieldedDisposeForManagedFields(@as);
+            ShieldedDisposeForManagedFields(asset);
         }
 
         /// <summary>

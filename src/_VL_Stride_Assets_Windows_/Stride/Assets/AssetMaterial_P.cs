@@ -98,9 +98,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         var __p_ApWPpcGcoHvN0y89fPd83Y = this.__p_ApWPpcGcoHvN0y89fPd83Y;
 
         
-    global::Stride.Rendering.Material _asse;
-bool _asse1;
-bool _asse2;
+    global::Stride.Rendering.Material _asset;
+bool _exists;
+bool _loading;
 
             
         // The adaptive type argument supplies the default Material the inner node uses when
@@ -110,17 +110,17 @@ bool _asse2;
 
 Reload, 
 
-out _asse, 
+out _asset, 
 
-out _asse1, 
+out _exists, 
 
-out _asse2);
+out _loading);
 
                 
-                var Output = _asse;
+                var Output = _asset;
 
         
-                    var Exists = _asse1;
+                    var Exists = _exists;
 
         
                 

@@ -64,11 +64,11 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var __p_AFgdbuAFF5TLfg7Q45blJF = this.__p_AFgdbuAFF5TLfg7Q45blJF;
             Scene __p_AFgdbuAFF5TLfg7Q45blJF_Output_Out;
             bool __p_AFgdbuAFF5TLfg7Q45blJF_Exists_Out;
-            bool __p_AFgdbuAFF5TLfg7Q45blJF_IsChanged_Out;
+            bool __p_AFgdbuAFF5TLfg7Q45blJF_Loading_Out;
             // The asset is updated first on every call, so a new Scene Url or a Reload reaches the
             // cache check below in the same call. The asset value it returns is stored back at the
             // end of this method.
-            Asset_NgMUSSka40YMiqWx9s159z<Scene> __p_AFgdbuAFF5TLfg7Q45blJF_AssetOut = __p_AFgdbuAFF5TLfg7Q45blJF.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(Scene_Url_In, Reload_In, out __p_AFgdbuAFF5TLfg7Q45blJF_Output_Out, out __p_AFgdbuAFF5TLfg7Q45blJF_Exists_Out, out __p_AFgdbuAFF5TLfg7Q45blJF_IsChanged_Out);
+            Asset_NgMUSSka40YMiqWx9s159z<Scene> __p_AFgdbuAFF5TLfg7Q45blJF_AssetOut = __p_AFgdbuAFF5TLfg7Q45blJF.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(Scene_Url_In, Reload_In, out __p_AFgdbuAFF5TLfg7Q45blJF_Output_Out, out __p_AFgdbuAFF5TLfg7Q45blJF_Exists_Out, out __p_AFgdbuAFF5TLfg7Q45blJF_Loading_Out);
             const int step = default;
             var cacheManager = __cache_OR4LzgEHAYvO61To8v12hV;
             // On the first call the field is still null. The fallback starts from a default scene

@@ -63,14 +63,14 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
         {
             VL.Core.NodeContext __innerContext__ = base.__GetContext__();
             bool __stateChanging__ = __slot_J4V5oRHS0ZqLkJtwrxy1oW;
-            string __p_NpdmOFmTuxDOOZ76MplGXS_input_ = Scene_Url_In;
+            string __p_AFgdbuAFF5TLfg7Q45blJF_input_ = Scene_Url_In;
             bool __p_BD6GklfBYxbOCfqCe1gAQA_input_ = Reload_In;
             
             Asset_P<global::Stride.Engine.Scene> __p_AFgdbuAFF5TLfg7Q45blJF_ = __p_AFgdbuAFF5TLfg7Q45blJF;
             global::Stride.Engine.Scene __p_AFgdbuAFF5TLfg7Q45blJF_output;
             bool __p_AFgdbuAFF5TLfg7Q45blJF_existsOut;
-            bool __p_AFgdbuAFF5TLfg7Q45blJF_hasChanged;
-            __p_AFgdbuAFF5TLfg7Q45blJF_ = __p_AFgdbuAFF5TLfg7Q45blJF_.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__p_NpdmOFmTuxDOOZ76MplGXS_input_, __p_BD6GklfBYxbOCfqCe1gAQA_input_, out __p_AFgdbuAFF5TLfg7Q45blJF_output, out __p_AFgdbuAFF5TLfg7Q45blJF_existsOut, out __p_AFgdbuAFF5TLfg7Q45blJF_hasChanged);
+            bool __p_AFgdbuAFF5TLfg7Q45blJF_loading;
+            __p_AFgdbuAFF5TLfg7Q45blJF_ = __p_AFgdbuAFF5TLfg7Q45blJF_.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__p_AFgdbuAFF5TLfg7Q45blJF_input_, __p_BD6GklfBYxbOCfqCe1gAQA_input_, out __p_AFgdbuAFF5TLfg7Q45blJF_output, out __p_AFgdbuAFF5TLfg7Q45blJF_existsOut, out __p_AFgdbuAFF5TLfg7Q45blJF_loading);
             
             int __hash__ = 0;
             VL.AppServices.CompilerServices.Intrinsics.CacheManager<System.ValueTuple<global::Stride.Engine.Scene>, System.ValueTuple<_VL_Stride_Engine_.Stride.Utils.SceneManager_C, global::Stride.Engine.Scene>> __cache__ = __cache_OR4LzgEHAYvO61To8v12hV;

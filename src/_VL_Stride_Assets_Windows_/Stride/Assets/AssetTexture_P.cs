@@ -54,10 +54,10 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
             Asset_P<global::Stride.Graphics.Texture> __p_NpdmOFmTuxDOOZ76MplGXS_ = __p_NpdmOFmTuxDOOZ76MplGXS;
             global::Stride.Graphics.Texture __p_NpdmOFmTuxDOOZ76MplGXS_output;
             bool __p_NpdmOFmTuxDOOZ76MplGXS_existsOut;
-            bool __p_NpdmOFmTuxDOOZ76MplGXS_hasChanged;
+            bool __p_NpdmOFmTuxDOOZ76MplGXS_loading;
             // Reload and URL handling live entirely in the asset state. This node only forwards
             // its outputs and stores the returned state.
-            __p_NpdmOFmTuxDOOZ76MplGXS_ = __p_NpdmOFmTuxDOOZ76MplGXS_.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__p_NpdmOFmTuxDOOZ76MplGXS_input_, __p_BD6GklfBYxbOCfqCe1gAQA_input_, out __p_NpdmOFmTuxDOOZ76MplGXS_output, out __p_NpdmOFmTuxDOOZ76MplGXS_existsOut, out __p_NpdmOFmTuxDOOZ76MplGXS_hasChanged);
+            __p_NpdmOFmTuxDOOZ76MplGXS_ = __p_NpdmOFmTuxDOOZ76MplGXS_.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__p_NpdmOFmTuxDOOZ76MplGXS_input_, __p_BD6GklfBYxbOCfqCe1gAQA_input_, out __p_NpdmOFmTuxDOOZ76MplGXS_output, out __p_NpdmOFmTuxDOOZ76MplGXS_existsOut, out __p_NpdmOFmTuxDOOZ76MplGXS_loading);
             
             global::Stride.Graphics.Texture __p_NpdmOFmTuxDOOZ76MplGXS_output_ = __p_NpdmOFmTuxDOOZ76MplGXS_output;
             bool __p_NpdmOFmTuxDOOZ76MplGXS_existsOut_ = __p_NpdmOFmTuxDOOZ76MplGXS_existsOut;

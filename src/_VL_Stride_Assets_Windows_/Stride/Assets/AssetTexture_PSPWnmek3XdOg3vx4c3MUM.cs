@@ -60,7 +60,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var __context__ = __GetContext__();
             // Unlike the scene node, the texture is passed straight through, with no cache or
             // wrapper. Url changes and Reload are handled by the asset alone.
-            var __p_NpdmOFmTuxDOOZ76MplGXS_AssetOut = this.__p_NpdmOFmTuxDOOZ76MplGXS.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(Texture_Url_In, Reload_In, out var __p_NpdmOFmTuxDOOZ76MplGXS_Output_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_Exists_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_IsChanged_Out);
+            var __p_NpdmOFmTuxDOOZ76MplGXS_AssetOut = this.__p_NpdmOFmTuxDOOZ76MplGXS.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(Texture_Url_In, Reload_In, out var __p_NpdmOFmTuxDOOZ76MplGXS_Output_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_Exists_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_Loading_Out);
             var _Texture_Run_Out = __p_NpdmOFmTuxDOOZ76MplGXS_Output_Out;
             Output_Out = _Texture_Run_Out;
             Exists_Out = __p_NpdmOFmTuxDOOZ76MplGXS_Exists_Out;

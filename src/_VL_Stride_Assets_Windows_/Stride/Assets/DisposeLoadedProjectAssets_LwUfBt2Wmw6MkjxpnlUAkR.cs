@@ -77,7 +77,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 _Operations_.SafeUnloadAsset(__input__3, __item__4, out var __result__5);
                 count++;
             }
-            var assetbuilderservice = this;
+            var self = this;
             DisposeLoadedProjectAssets_LwUfBt2Wmw6MkjxpnlUAkR __result__6;
             // In an immutable context this instance is never mutated. A copy carries the new
             // values, and the same instance is returned only when all three values compare equal
@@ -90,7 +90,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 && System.Collections.Generic.EqualityComparer<AssetBuilderService_C>.Default.Equals(__result__1, this.__slot_CTNdZ6ONb1VLjoP1sj120e)
                 )
                 {
-                    __result__6 = assetbuilderservice;
+                    __result__6 = self;
                 }
                 else
                 {
@@ -107,7 +107,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 __slot_Mba6ahtuQ25PW00XiwIfQZ = Urls_In;
                 __p_L7jxwFguiBYQUUO85F5IWg = __service__0;
                 __slot_CTNdZ6ONb1VLjoP1sj120e = __result__1;
-                __result__6 = assetbuilderservice;
+                __result__6 = self;
             }
             return __result__6;
         }
@@ -122,7 +122,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // The sub-context key ties the child node to this element's document and persistent
             // ids. The ids must stay in sync with the element attribute of the field.
             var __service__0 = GetAssetBuilderService_OqqyqkcUDlkM4LtWN5eDau.Create(Node_Context.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "L7jxwFguiBYQUUO85F5IWg", 380906u));
-            var assetbuilderservice = this;
+            var self = this;
             var __result__0 = _VL_Stride_Assets_Windows_.Stride.Assets.AssetBuilderService._Operations_.CreateDefault();
             this.__slot_CTNdZ6ONb1VLjoP1sj120e = __result__0;
             // Starts with an empty address sequence, so the first immutable update compares
@@ -130,7 +130,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var __result__1 = _VL_Collections_.Collections.Sequence._Operations_.CreateDefault<global::System.String>();
             this.__slot_Mba6ahtuQ25PW00XiwIfQZ = __result__1;
             this.__p_L7jxwFguiBYQUUO85F5IWg = __service__0;
-            return assetbuilderservice;
+            return self;
         }
         
         [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
@@ -138,7 +138,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         public DisposeLoadedProjectAssets_LwUfBt2Wmw6MkjxpnlUAkR __CreateDefault__()  
         {
             var Node_Context = VL.Core.NodeContext.Default;
-            var assetbuilderservice = this;
+            var self = this;
             var __result__0 = _VL_Stride_Assets_Windows_.Stride.Assets.AssetBuilderService._Operations_.CreateDefault();
             this.__slot_CTNdZ6ONb1VLjoP1sj120e = __result__0;
             var __result__1 = _VL_Collections_.Collections.Sequence._Operations_.CreateDefault<global::System.String>();
@@ -147,7 +147,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // sub-context, unlike __Create__.
             var __service__0 = GetAssetBuilderService_OqqyqkcUDlkM4LtWN5eDau.CreateDefault();
             this.__p_L7jxwFguiBYQUUO85F5IWg = __service__0;
-            return assetbuilderservice;
+            return self;
         }
         
         public void Dispose()  

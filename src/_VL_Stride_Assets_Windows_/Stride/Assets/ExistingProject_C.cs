@@ -182,7 +182,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // Makes this node's service registry current for the duration of disposal, so the
             // service lookups inside Dispose_ resolve when Dispose is called from outside the
             // node's own update.
-            using (var subscription = this.__GetServiceRegistry__().MakeCurrentIfNone())
+            using (var frame = this.__GetServiceRegistry__().MakeCurrentIfNone())
             {
                 this.Dispose_();
             }

@@ -84,7 +84,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             VL.Lib.Collections.Spread<_CoreLibBasics_.Primitive.Reference_C<bool>> Is_Loading = default;
             VL.Lib.Collections.Spread<System.IObservable<T>> Content = default;
             VL.Core.NodeContext context = base.__GetContext__();
-            string location_19 = __slot_Ablq3NgE4OGLNsZ2SBXydu;
+            string prefix_19 = __slot_Ablq3NgE4OGLNsZ2SBXydu;
             GetAssetBuilderService_OqqyqkcUDlkM4LtWN5eDau subsys = __p_JFA6W7NtcFZMhzoBcYpbBr.Update(out AssetBuilderService_C builder);
             // The lifetime manager field is null until the first Update. Create and CreateDefault
             // set it to null.
@@ -124,7 +124,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     // This subscribes to the asset's build event inside the loop, before
                     // BuildAsync is called after it. Every asset therefore has its listener in
                     // place by the time the build is started.
-                    _Operations_.SubscribeToBuildEvent<T, AdM>(builder, Asset_Location_22, assetLocationSuffix_21, location_19, out Output_23);
+                    _Operations_.SubscribeToBuildEvent<T, AdM>(builder, Asset_Location_22, assetLocationSuffix_21, prefix_19, out Output_23);
                     // The address output is the text form of the asset location used for the
                     // subscription, so Urls and Content line up by index.
                     _CoreLibBasics_.Primitive.Object._Operations_.ToString((object)Asset_Location_22, out var Output_25);
@@ -168,13 +168,13 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 Is_Loading = Is_Loading_Builder.Commit();
                 Content = Content_Builder.Commit();
             } // end try
-            var hasCompleted = false;
+            var recursive = false;
             // The same item collection that was enumerated above is passed to the build as a plain
             // sequence.
             var assetItems = (System.Collections.Generic.IEnumerable<global::Stride.Core.Assets.AssetItem>)Asset_Items_In;
             // The build is started after all per-asset subscriptions and outputs are set up. It is
             // called again on every Update with the full item list.
-            builder.BuildAsync(hasCompleted, assetItems);
+            builder.BuildAsync(recursive, assetItems);
             Urls_Out = urls;
             Is_Loading_Out = Is_Loading;
             Content_Out = Content;

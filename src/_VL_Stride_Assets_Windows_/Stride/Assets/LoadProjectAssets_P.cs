@@ -146,8 +146,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         // An empty hint is passed for every item.
                         var Source_Hint = "";
                         
-                        System.IObservable<T> outout1;
-                        _VL_Stride_Assets_Windows_.Stride.Assets._Operations_.SubscribeToBuildEvent<T, AdM>(AssetBuilderService, Location, Source_Hint, Operations_Input_36, out outout1);
+                        System.IObservable<T> Build_Event_Output_1;
+                        _VL_Stride_Assets_Windows_.Stride.Assets._Operations_.SubscribeToBuildEvent<T, AdM>(AssetBuilderService, Location, Source_Hint, Operations_Input_36, out Build_Event_Output_1);
                         System.String Operations_Output_12;
                         // The URL string is taken from the item's Location and is what Dispose
                         // later uses to unload the asset, so this string form must match what the
@@ -161,7 +161,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         // thread, so it first makes the app host current if none is. It clears the
                         // flag the output spread holds; a stream that never emits leaves the item
                         // reported as loading.
-                        System.Action<T> outout2 = new System.Action<T>(Arg_In_23 =>
+                        System.Action<T> Clear_Loading_2 = new System.Action<T>(Arg_In_23 =>
                         {
                             using (var frame1 = this.__GetAppHost__().MakeCurrentIfNone())
                             {
@@ -170,7 +170,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                             }
                         });
                         System.IObservable<T> Do_Output_25;
-                        _VL_Reactive_.Reactive.Observable._Operations_.Do<T>(outout1, outout2, out Do_Output_25);
+                        _VL_Reactive_.Reactive.Observable._Operations_.Do<T>(Build_Event_Output_1, Clear_Loading_2, out Do_Output_25);
                         iterator1.Update(Build_Async_Processing);
                         builder1.Add(Operations_Output_12);
                         builder2.Add(Set_Output_17);

@@ -51,7 +51,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // The registry is captured now because the selector below runs lazily, possibly after
             // Update returns. The selector makes this registry current while it runs.
             VL.Core.ServiceRegistry __fallback___0 = VL.Core.ServiceRegistry.CurrentOrGlobal;
-            System.Func<global::Stride.Core.Assets.AssetItem, int, string> __val_1__ = (Arg_1_In_2, Arg_2_In_3) => { using (var subscription = __fallback___0.MakeCurrentIfNone()) {
+            System.Func<global::Stride.Core.Assets.AssetItem, int, string> __val_1__ = (Arg_1_In_2, Arg_2_In_3) => { using (var frame = __fallback___0.MakeCurrentIfNone()) {
                     // Each asset is keyed by the string form of its Location, so the URLs in Urls
                     // must use the same string format to match.
                     _CoreLibBasics_.Primitive.Object._Operations_.ToString(Arg_1_In_2.Location, out string __out_0__);
@@ -140,7 +140,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
         void IDisposable.Dispose()
         {
-            using (var subscription = this.__GetServiceRegistry__().MakeCurrentIfNone())
+            using (var frame = this.__GetServiceRegistry__().MakeCurrentIfNone())
             {
                 this.Dispose_();
             }
