@@ -8,8 +8,7 @@ namespace _VL_Stride_Assets_Windows_
     {
         public void CreateDefault(out string Output_Out)
         {
-            string value = _CoreLibBasics_.Primitive.String._Operations_.CreateDefault();
-            Output_Out = value;
+            Output_Out = _CoreLibBasics_.Primitive.String._Operations_.CreateDefault();
         }
         public void CreateDefault(out global::Stride.Rendering.Model Output_Out)
         {

@@ -100,12 +100,11 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // can be added again without a duplicate.
                 _VL_Stride_Assets_Windows_.Stride.Assets.ExistingProject._Operations_.SafeRemoveNewProject(cleanedSession, projectFile, out global::Stride.Core.Assets.PackageSession freeSession);
                 runtimeBuilder.GetLogger(out global::Stride.Core.Diagnostics.Logger logger);
-                global::Stride.Core.Diagnostics.ILogger log = logger;
                 var loadParameters = global::Stride.Core.Assets.PackageLoadParameters.Default();
                 // The project is added to freeSession, the session returned after both removals,
                 // so the order of these steps matters. The load uses the runtime builder's logger
                 // and the default load parameters.
-                _VL_Stride_Assets_Windows_.Stride.Assets.ExistingProject._Operations_.SetDirtyFlags(freeSession.AddExistingProject(projectFile, log, loadParameters), out global::Stride.Core.Assets.PackageContainer addedProject);
+                _VL_Stride_Assets_Windows_.Stride.Assets.ExistingProject._Operations_.SetDirtyFlags(freeSession.AddExistingProject(projectFile, logger, loadParameters), out global::Stride.Core.Assets.PackageContainer addedProject);
                 resultProject = addedProject;
             }
             else

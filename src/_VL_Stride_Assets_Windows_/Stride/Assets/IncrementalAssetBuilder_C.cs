@@ -140,8 +140,6 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var logger = GlobalLogger.GetLogger(__slot_JSoz1np3cIvLcylSAeHOgK);
             logger.ActivateLog(LogMessageType.Debug, true);
 
-            var loaderLogger = logger;
-
             {
                 var tmp = _VL_Stride_Rendering_.Stride.Utils.GameProvider_Pd38wXWKEIYP1l5KGR7wKt.Create(parentNodeContext.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "Fcu0wbycks3OCQUVaEnCy5", 379510u));
                 __p_Fcu0wbycks3OCQUVaEnCy5 = tmp;
@@ -160,7 +158,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
             // The content loader needs the game, so GetGame must run before this line; the loader
             // and the GetLogger output share the same logger.
-            var contentLoader = new RuntimeContentLoader(loaderLogger, gameInstance);
+            var contentLoader = new RuntimeContentLoader(logger, gameInstance);
 
             this.__slot_OTeC61dll2RP2b95v1bA9B = logger;
 

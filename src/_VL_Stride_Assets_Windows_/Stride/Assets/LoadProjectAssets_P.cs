@@ -110,7 +110,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 var Operations_Input_36 = LoadProjectAssets_P<T>.__slot_Ablq3NgE4OGLNsZ2SBXydu;
                 
                 var Iterate_Items_Input_7 = Asset_Items_In;
-                global::_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = (global::_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P)__p_JFA6W7NtcFZMhzoBcYpbBr;
+                global::_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = __p_JFA6W7NtcFZMhzoBcYpbBr;
                 global::_VL_Stride_Assets_Windows_.Stride.Assets.AssetBuilderService_C AssetBuilderService;
                 GetAssetBuilderService = GetAssetBuilderService.Update(out AssetBuilderService);
                 // A default lifetime manager means no item has been iterated yet, for example
@@ -253,7 +253,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // nested node creation runs too deep.
                 System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
                 VL.Core.NodeContext nodeContext1 = Node_Context;
-                _VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = (_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P)__p_JFA6W7NtcFZMhzoBcYpbBr;
+                _VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = __p_JFA6W7NtcFZMhzoBcYpbBr;
                 GetAssetBuilderService = _VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P.Create(nodeContext1.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "JFA6W7NtcFZMhzoBcYpbBr"));
                 var retval = this;
                 retval.__p_JFA6W7NtcFZMhzoBcYpbBr = GetAssetBuilderService;
