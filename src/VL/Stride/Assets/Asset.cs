@@ -134,8 +134,8 @@ namespace VL.Stride.Assets
             var Stride_Utils_Game__Update__ = Stride.Utils.Game.Create(__c__.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "NfmHQD5LWrsPCkAPzVm0lz", 382023u)).Update(out var Game);
             var Game_Content_New = Game.Content;
             var AssetBuilderService_Get__GetAssetBuilderService__Update__ = GetAssetBuilderService.Create(__c__.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "TtYs3Xuo0g6MMgWwWuiIDE", 382014u)).Update(out var Builder_New);
-            // The stored URL starts empty, while the Changed node starts from the URL it is
-            // created with.
+            // The stored URL starts empty, while the Changed node counts the first URL it sees
+            // as a change.
             var Url_New = "";
             var Game_Content_New2 = Game_Content_New;
             var Game_Value_New = emptyWrapper;

@@ -66,7 +66,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             Exists_Out = __p_NpdmOFmTuxDOOZ76MplGXS_Exists_Out;
             var __instance__ = this;
             // An immutable context never mutates this instance. A copy is returned only when the
-            // asset value changed; otherwise this same instance is returked.
+            // asset value changed; otherwise this same instance is returned.
             if (__GetContext__().IsImmutable)
             {
                 var _newInstance_ = EqualityComparer<Asset_NgMUSSka40YMiqWx9s159z<Texture>>.Default.Equals(__p_NpdmOFmTuxDOOZ76MplGXS_AssetOut, __p_NpdmOFmTuxDOOZ76MplGXS) 

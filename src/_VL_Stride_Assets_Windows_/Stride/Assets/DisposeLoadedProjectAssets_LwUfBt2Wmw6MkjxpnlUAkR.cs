@@ -72,8 +72,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // refreshes the stored fields.
             foreach (var __item__4 in __item__2)
             {
-                // The per-address result is discarded. A failed unload of one address does not
-                // stop the loop.
+                // The per-address result is discarded.
                 _Operations_.SafeUnloadAsset(__input__3, __item__4, out var __result__5);
                 count++;
             }

@@ -121,7 +121,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
                 using (var frame = this.__GetAppHost__().MakeCurrentIfNone())
                 {
                     // The service gets its own sub-context, kept apart from the one used by the
-                    // single-instance holder at line 106.
+                    // single-instance holder.
                     return AssetBuilderService_C.Create(nc_1.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "CCi3edGK81TL0vKYck5fXA"));
                 }
             };
