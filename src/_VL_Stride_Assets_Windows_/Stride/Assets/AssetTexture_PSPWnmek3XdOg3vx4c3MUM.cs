@@ -60,13 +60,13 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var __context__ = __GetContext__();
             // Unlike the scene node, the texture is passed straight through, with no cache or
             // wrapper. Url changes and Reload are handled by the asset alone.
-            var __p_NpdmOFmTuxDOOZ76MplGXS_AssetOut = this.__p_NpdmOFmTuxDOOZ76MplGXS.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(Texture_Url_In, Reload_In, out var __p_NpdmOFmTuxDOOZ76MplGXS_Output_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_Exists_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_IsChanged_Out);
+            var __p_NpdmOFmTuxDOOZ76MplGXS_AssetOut = this.__p_NpdmOFmTuxDOOZ76MplGXS.Update<__AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(Texture_Url_In, Reload_In, out var __p_NpdmOFmTuxDOOZ76MplGXS_Output_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_Exists_Out, out var __p_NpdmOFmTuxDOOZ76MplGXS_Loading_Out);
             var _Texture_Run_Out = __p_NpdmOFmTuxDOOZ76MplGXS_Output_Out;
             Output_Out = _Texture_Run_Out;
             Exists_Out = __p_NpdmOFmTuxDOOZ76MplGXS_Exists_Out;
             var __instance__ = this;
             // An immutable context never mutates this instance. A copy is returned only when the
-            // asset value changed; otherwise this same instance is returked.
+            // asset value changed; otherwise this same instance is returned.
             if (__GetContext__().IsImmutable)
             {
                 var _newInstance_ = EqualityComparer<Asset_NgMUSSka40YMiqWx9s159z<Texture>>.Default.Equals(__p_NpdmOFmTuxDOOZ76MplGXS_AssetOut, __p_NpdmOFmTuxDOOZ76MplGXS) 

@@ -2,7 +2,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {
         [System.Serializable]
         [VL.Core.CompilerServices.NameAttribute("LoadProjectAssets")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(8))]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "OvABOUW1t3OQFuniDviwsF", Name = "LoadProjectAssets")]
         public sealed class LoadProjectAssets_P<T> : VL.Core.PatchedObject<LoadProjectAssets_P<T>> , System.IDisposable
         {
@@ -66,7 +66,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             
             [VL.Core.CompilerServices.CreateNewAttribute()]
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "O4WP2dxRNE3LVixm4yTuJc", Name = "Create")]
             public static LoadProjectAssets_P<T> Create([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.OnlyInspector)] VL.Core.NodeContext Node_Context)
@@ -81,7 +81,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             /// <return pin-name="LoadProjectAssets"/>
             [VL.Core.CompilerServices.CreateDefaultAttribute()]
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
             public static LoadProjectAssets_P<T> CreateDefault()
@@ -95,7 +95,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             }
             
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "LALjo0jsZIoNYf8OOUJLEe", Name = "Update")]
             public LoadProjectAssets_P<T> Update<T2, AdM>([VL.Core.Import.PinAttribute(Name = "Asset Items")] T2 Asset_Items_In, [VL.Core.Import.PinAttribute(Name = "Execution Order Helper")] System.Object Execution_Order_Helper_In, [VL.Core.Import.PinAttribute(Name = "Urls")] out VL.Lib.Collections.Spread<System.String> Urls_Out, [VL.Core.Import.PinAttribute(Name = "Is Loading")] out VL.Lib.Collections.Spread<_CoreLibBasics_.Primitive.Reference_C<System.Boolean>> Is_Loading_Out, [VL.Core.Import.PinAttribute(Name = "Content")] out VL.Lib.Collections.Spread<System.IObservable<T>> Content_Out)
@@ -110,7 +110,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 var Operations_Input_36 = LoadProjectAssets_P<T>.__slot_Ablq3NgE4OGLNsZ2SBXydu;
                 
                 var Iterate_Items_Input_7 = Asset_Items_In;
-                global::_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = (global::_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P)__p_JFA6W7NtcFZMhzoBcYpbBr;
+                global::_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = __p_JFA6W7NtcFZMhzoBcYpbBr;
                 global::_VL_Stride_Assets_Windows_.Stride.Assets.AssetBuilderService_C AssetBuilderService;
                 GetAssetBuilderService = GetAssetBuilderService.Update(out AssetBuilderService);
                 // A default lifetime manager means no item has been iterated yet, for example
@@ -146,8 +146,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         // An empty hint is passed for every item.
                         var Source_Hint = "";
                         
-                        System.IObservable<T> outout1;
-                        _VL_Stride_Assets_Windows_.Stride.Assets._Operations_.SubscribeToBuildEvent<T, AdM>(AssetBuilderService, Location, Source_Hint, Operations_Input_36, out outout1);
+                        System.IObservable<T> Build_Event_Output_1;
+                        _VL_Stride_Assets_Windows_.Stride.Assets._Operations_.SubscribeToBuildEvent<T, AdM>(AssetBuilderService, Location, Source_Hint, Operations_Input_36, out Build_Event_Output_1);
                         System.String Operations_Output_12;
                         // The URL string is taken from the item's Location and is what Dispose
                         // later uses to unload the asset, so this string form must match what the
@@ -161,7 +161,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         // thread, so it first makes the app host current if none is. It clears the
                         // flag the output spread holds; a stream that never emits leaves the item
                         // reported as loading.
-                        System.Action<T> outout2 = new System.Action<T>(Arg_In_23 =>
+                        System.Action<T> Clear_Loading_2 = new System.Action<T>(Arg_In_23 =>
                         {
                             using (var frame1 = this.__GetAppHost__().MakeCurrentIfNone())
                             {
@@ -170,7 +170,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                             }
                         });
                         System.IObservable<T> Do_Output_25;
-                        _VL_Reactive_.Reactive.Observable._Operations_.Do<T>(outout1, outout2, out Do_Output_25);
+                        _VL_Reactive_.Reactive.Observable._Operations_.Do<T>(Build_Event_Output_1, Clear_Loading_2, out Do_Output_25);
                         iterator1.Update(Build_Async_Processing);
                         builder1.Add(Operations_Output_12);
                         builder2.Add(Set_Output_17);
@@ -245,7 +245,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 return retval;
             }
             
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             public LoadProjectAssets_P<T> __Create__([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.OnlyInspector)] VL.Core.NodeContext Node_Context)
             {
@@ -253,7 +253,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // nested node creation runs too deep.
                 System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
                 VL.Core.NodeContext nodeContext1 = Node_Context;
-                _VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = (_VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P)__p_JFA6W7NtcFZMhzoBcYpbBr;
+                _VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P GetAssetBuilderService = __p_JFA6W7NtcFZMhzoBcYpbBr;
                 GetAssetBuilderService = _VL_Stride_Assets_Windows_.Stride.Assets.GetAssetBuilderService_P.Create(nodeContext1.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "JFA6W7NtcFZMhzoBcYpbBr"));
                 var retval = this;
                 retval.__p_JFA6W7NtcFZMhzoBcYpbBr = GetAssetBuilderService;
@@ -270,7 +270,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             }
             
             [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "BKXJE9PHJW5LChVzD6Rjrh", Name = "Dispose")]
             [VL.Core.CompilerServices.NameAttribute("Dispose")]
@@ -302,7 +302,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 }
             }
             
-            [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)(24))]
+            [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
             [return: VL.Core.Import.PinAttribute(IsState = true)]
             public LoadProjectAssets_P<T> __CreateDefault__()
             {
