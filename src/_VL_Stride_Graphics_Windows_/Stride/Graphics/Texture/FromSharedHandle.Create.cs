@@ -21,7 +21,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         /// </summary>
         [VL.Core.CompilerServices.CreateNewAttribute()]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402", PersistentId = "G3ROW71ckhnOdVLwCKlpKI", Name = "Create")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: Pin("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public static @FromSharedHandle_JhCoWFfyhrdNGNVPfy0KHo Create([Pin("Node Context", VL.Model.PinVisibility.Hidden, false, VL.Model.PinGroupKind.None, 0)] NodeContext Node_Context)
         {
@@ -34,7 +34,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         /// </summary>
         [VL.Core.CompilerServices.CreateDefaultAttribute()]
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: Pin("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public static @FromSharedHandle_JhCoWFfyhrdNGNVPfy0KHo CreateDefault()
         {

@@ -18,7 +18,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         /// <summary>
         /// Clears the cache so a new instance never shares a texture with another node.
         /// </summary>
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: Pin("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public @FromSharedHandle_JhCoWFfyhrdNGNVPfy0KHo __Create__([Pin("Node Context", VL.Model.PinVisibility.Hidden, false, VL.Model.PinGroupKind.None, 0)] NodeContext Node_Context)
         {
@@ -30,7 +30,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
             return result;
         }
         
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: Pin("Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public @FromSharedHandle_JhCoWFfyhrdNGNVPfy0KHo __CreateDefault__()
         {

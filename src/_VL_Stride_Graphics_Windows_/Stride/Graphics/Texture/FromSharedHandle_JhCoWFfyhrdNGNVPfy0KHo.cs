@@ -16,7 +16,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(TracingId = 378738u, DocumentId = "CWTbJ7dBwqtLwCqXKAv402", PersistentId = "JhCoWFfyhrdNGNVPfy0KHo", Name = "FromSharedHandle")]
     [VL.Core.CompilerServices.NameAttribute("FromSharedHandle")]
-    [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed partial class @FromSharedHandle_JhCoWFfyhrdNGNVPfy0KHo : VL.Core.PatchedObject, IDisposable
     {
         /// <summary>
@@ -27,7 +27,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         public VL.AppServices.CompilerServices.Intrinsics.CacheManager<System.ValueTuple<nint>, System.ValueTuple<global::Stride.Graphics.Texture>> __cache_PphpQPfSfscOgWflWKiKNR;
 
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402", PersistentId = "GbgQctgj5VJNhG2O0UyA6r", Name = "Update")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: Pin("State Output", VL.Model.PinVisibility.Visible, true, VL.Model.PinGroupKind.None, 0)]
         public @FromSharedHandle_JhCoWFfyhrdNGNVPfy0KHo Update([Pin("Texture Handle", VL.Model.PinVisibility.Visible, false, VL.Model.PinGroupKind.None, 0)] nint Texture_Handle_In, [Pin("Output", VL.Model.PinVisibility.Visible, false, VL.Model.PinGroupKind.None, 0)] out global::Stride.Graphics.Texture @Output_Out)
         {

@@ -28,7 +28,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
 {
     [global::System.Serializable]
     [VL.Core.CompilerServices.NameAttribute("FromSharedHandle")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402", PersistentId = "JhPpJFosipwQJKLRal4SDf", Name = "FromSharedHandle")]
     public sealed class FromSharedHandle_P : global::VL.Core.PatchedObject<FromSharedHandle_P>, global::System.IDisposable
     {        
@@ -37,7 +37,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         static FromSharedHandle_P __instanceBeingConstructed__;
         
         /* Node By Name: Create */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
@@ -50,7 +50,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         }
 
         /* Node By Name: CreateDefault */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
@@ -73,7 +73,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         
         /* Node By Name: Update */
         [return: global::VL.Core.Import.PinAttribute(Name = "State Output", IsState = true)]
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402", PersistentId = "GbgQctgj5VJNhG2O0UyA6r", Name = "Update")]
         public FromSharedHandle_P Update([global::VL.Core.Import.PinAttribute(Name = "Texture Handle")] global::System.IntPtr Texture_Handle_In, [global::VL.Core.Import.PinAttribute(Name = "Output")] out global::Stride.Graphics.Texture Output_Out)
@@ -197,7 +197,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         }
         
         /* Node By Name: __Create__ */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         public FromSharedHandle_P __Create__([global::VL.Core.Import.PinAttribute(Visibility = global::VL.Model.PinVisibility.Optional, Name = "Node Context")] global::VL.Core.NodeContext Node_Context)
         {
@@ -210,7 +210,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         }
         
         /* Node By Name: __CreateDefault__ */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         public FromSharedHandle_P __CreateDefault__()
         {

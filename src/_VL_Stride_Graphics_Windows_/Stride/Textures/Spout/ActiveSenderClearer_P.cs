@@ -7,7 +7,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SpoutSender_SharedT
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", Name="ActiveSenderClearer")]
     [VL.Core.CompilerServices.NameAttribute("ActiveSenderClearer")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class ActiveSenderClearer_P : VL.Core.PatchedObject<ActiveSenderClearer_P>, System.IDisposable
     {
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", Name="ActiveSender", IsManaged = true)]
@@ -18,7 +18,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SpoutSender_SharedT
 
         [VL.Core.CompilerServices.CreateNewAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", Name="Create")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static ActiveSenderClearer_P Create([VL.Core.Import.PinAttribute(Name="Node Context", Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -30,7 +30,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SpoutSender_SharedT
 
         [VL.Core.CompilerServices.CreateDefaultAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(Name="CreateDefault")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static ActiveSenderClearer_P CreateDefault()
         {
@@ -41,7 +41,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SpoutSender_SharedT
         }
 
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", Name="Update")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public ActiveSenderClearer_P Update([VL.Core.Import.PinAttribute(Name="Sender Name")] string Sender_Name_In)
         {

@@ -8,7 +8,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", Name="ActiveSender")]
     [VL.Core.CompilerServices.NameAttribute("ActiveSender")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class ActiveSender_P : VL.Core.PatchedObject<ActiveSender_P>, System.IDisposable
     {
         public const string ActiveSenderName = "ActiveSenderName";
@@ -22,7 +22,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
 
         [VL.Core.CompilerServices.CreateNewAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", Name="Create")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static ActiveSender_P Create([VL.Core.Import.PinAttribute(Name="Node Context", Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -34,7 +34,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
 
         [VL.Core.CompilerServices.CreateDefaultAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(Name="CreateDefault")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static ActiveSender_P CreateDefault()
         {
@@ -45,7 +45,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
         }
 
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", Name="Update")]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public ActiveSender_P Update([VL.Core.Import.PinAttribute(Name="Update")] bool Update_In, [VL.Core.Import.PinAttribute(Name="Output")] out string Output_Out)
         {

@@ -3,13 +3,13 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", PersistentId="K4VeaQHzQZVDj02cKaM8Gf", Name="SetActiveSender")]
     [VL.Core.CompilerServices.NameAttribute("SetActiveSender")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class SetActiveSender_P : VL.Core.PatchedObject<SetActiveSender_P>, System.IDisposable
     {
         [VL.Core.CompilerServices.CreateNewAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", PersistentId="F5m5NFQ4xApMXdY9ENLNOp", Name="Create")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static SetActiveSender_P Create([VL.Core.Import.PinAttribute(Name="Node Context", Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -30,7 +30,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
         [VL.Core.CompilerServices.CreateDefaultAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(Name="CreateDefault")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public static SetActiveSender_P CreateDefault()
         {
@@ -71,7 +71,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="CWTbJ7dBwqtLwCqXKAv402", PersistentId="C9C08OueiKmNKMnCmp1s7v", Name="Update")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SetActiveSender_P Update([VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("fenrolio", false)] [VL.Core.Import.PinAttribute(Name="Sender Name")] string Sender_Name_In, [VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("False", false)] [VL.Core.Import.PinAttribute(Name="Set")] bool Set_In)
         {
@@ -126,7 +126,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             return result;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SetActiveSender_P __Create__([VL.Core.Import.PinAttribute(Name="Node Context", Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context)
         {
@@ -146,7 +146,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             return result;
         }
         
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public _VL_Stride_Graphics_Windows_.Stride.Textures.Spout.SetActiveSender_P __CreateDefault__()
         {
