@@ -99,7 +99,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 
                 // Null input skips the interop call entirely and yields a null output texture, so
                 // there is no device lookup and no wrapping.
-                _CoreLibBasics_.Primitive.Object._Operations_.IsAssigned((object)@Native_Texture_In, out var @__isAssigned__, out var @__isAssignedInput__);
+                _CoreLibBasics_.Primitive.Object._Operations_.IsAssigned((object)@Native_Texture_In, out var @__isAssigned__, out var @__isNull__);
                 
                 global::Stride.Graphics.Texture @__texture__;
                 var @__ifState__ = VL.AppServices.CompilationHelper.Restore<@__EdRN5c2mvAXOXPiQpZRRdH>(@__cacheState__.@__if_TlmAtYNqp1LLt1b7D5YzVc, @__context__);

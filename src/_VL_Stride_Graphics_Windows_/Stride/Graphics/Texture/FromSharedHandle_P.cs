@@ -80,8 +80,8 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         {
             var __context__ = base.__GetContext__();
             var __Texture_Handle_In__ = Texture_Handle_In;
-            var __v2__ = 0;
-            var __isImmutable__ = true;
+            var __bang__ = 0;
+            var __disposeOutputs__ = true;
             var __cache_PphpQPfSfscOgWflWKiKNR__ = __cache_PphpQPfSfscOgWflWKiKNR;
             if (__cache_PphpQPfSfscOgWflWKiKNR__ is null)
                 __cache_PphpQPfSfscOgWflWKiKNR__ = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<global::System.ValueTuple<global::System.IntPtr>, global::System.ValueTuple<global::Stride.Graphics.Texture>>(global::System.ValueTuple.Create<global::Stride.Graphics.Texture>(null));
@@ -91,11 +91,11 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
             FromSharedHandle_P __instance__;
             // The body reruns only when the handle differs from the cached one; with an unchanged
             // handle the previously opened texture is returned without touching the device.
-            if (__v2__ != 0 || __cache_PphpQPfSfscOgWflWKiKNR__.InputsChanged(__inputs__))
+            if (__bang__ != 0 || __cache_PphpQPfSfscOgWflWKiKNR__.InputsChanged(__inputs__))
             {
                 // Outputs of the previous run are disposed before a new texture is opened, so a
                 // handle change frees the old texture first.
-                if (__isImmutable__)
+                if (__disposeOutputs__)
                     __cache_PphpQPfSfscOgWflWKiKNR__.DisposeOutputs();
                 // The state holding the GraphicsDevice node survives across reruns of the cache;
                 // it is created only on the first run or when nothing could be restored.
@@ -123,7 +123,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 _CoreLibBasics_.Primitive.Boolean._Operations_.AND(Success_15,op_Ff3ooh854dPOwPHeKB8RHl,out var _success_u20OpenSharedResource_u20_166790);
                 if (_success_u20OpenSharedResource_u20_166790)
                 {
-        Func<global::Stride.Graphics.Texture> _Window_1 = () => 
+        Func<global::Stride.Graphics.Texture> _Body_1 = () => 
         {
             using (var appHostFrame = base.__GetAppHost__().MakeCurrentIfNone())
             {
@@ -148,7 +148,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
             }
         }
         ;
-        _VL_CoreLib_Experimental_.Control._Operations_.TryCatch_Stateless<global::Stride.Graphics.Texture>(_Window_1,_Handle_u20Catch_u20_848782,out _try_u20OpenSharedResource_u20_166790);
+        _VL_CoreLib_Experimental_.Control._Operations_.TryCatch_Stateless<global::Stride.Graphics.Texture>(_Body_1,_Handle_u20Catch_u20_848782,out _try_u20OpenSharedResource_u20_166790);
                     Output = _try_u20OpenSharedResource_u20_166790;
                 }
                 else
@@ -170,10 +170,10 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 __outputs__ = global::System.ValueTuple.Create(Output);
                 // Stores the new inputs, state and outputs; the returned cache may be a new object
                 // when the context is immutable.
-                __cache_PphpQPfSfscOgWflWKiKNR__ = __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __isImmutable__, State, __outputs__);
+                __cache_PphpQPfSfscOgWflWKiKNR__ = __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __disposeOutputs__, State, __outputs__);
             }
             else
-                __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __isImmutable__);
+                __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __disposeOutputs__);
             // Read after the branch so both the rerun and the cached path hand out the same stored
             // texture.
             Output = __outputs__.Item1;

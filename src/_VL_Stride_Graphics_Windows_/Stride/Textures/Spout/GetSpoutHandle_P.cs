@@ -119,20 +119,20 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
 
             if (DoRecompute)
             {
-                // Channels comes back null on the first recompute or after a reset. The child
+                // The state comes back null on the first recompute or after a reset. The child
                 // reader node is then created lazily, so no shared memory is opened until a name
                 // is actually evaluated.
-                var Channels = CompilationHelper.Restore<State>(cache.State, context);
-                if (Channels == null)
+                var state = CompilationHelper.Restore<State>(cache.State, context);
+                if (state == null)
                 {
-                    Channels = new State();
-                    Channels.ReadSharedMemory = ReadSharedMemory_P.Create(context.CreateSubContext("CWTbJ7dBwqtLwCqXKAv402", "SHrFATC6korJs7Su5UzL0i"));
+                    state = new State();
+                    state.ReadSharedMemory = ReadSharedMemory_P.Create(context.CreateSubContext("CWTbJ7dBwqtLwCqXKAv402", "SHrFATC6korJs7Su5UzL0i"));
                 }
 
                 // ReadByteCount and ReadEnabled are static, so changing them affects every
                 // instance of this node. The handle parse below expects ReadByteCount to be at
                 // least 4.
-                var readSharedMemory = Channels.ReadSharedMemory.Update(ReadEnabled, Name_In, ReadByteCount, false, out var data, out _, out _);
+                var readSharedMemory = state.ReadSharedMemory.Update(ReadEnabled, Name_In, ReadByteCount, false, out var data, out _, out _);
 
                 nint Result_Out_local;
                 if (data is not null)
@@ -155,23 +155,23 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
                 // the existing State is reused to avoid allocations.
                 if (context.IsImmutable)
                 {
-                    var historyChannels = Channels;
+                    var historyState = state;
 
-                    if (!Object.Equals(readSharedMemory, Channels.ReadSharedMemory))
+                    if (!Object.Equals(readSharedMemory, state.ReadSharedMemory))
                     {
-                        historyChannels = new State(Channels);
-                        historyChannels.ReadSharedMemory = readSharedMemory;
+                        historyState = new State(state);
+                        historyState.ReadSharedMemory = readSharedMemory;
                     }
 
-                    Channels = historyChannels;
+                    state = historyState;
                 }
                 else
                 {
-                    Channels.ReadSharedMemory = readSharedMemory;
+                    state.ReadSharedMemory = readSharedMemory;
                 }
 
                 outputs = ValueTuple.Create(Result_Out_local);
-                cache = cache.Update(inputs, context.IsImmutable, disposeCachedOutputs, Channels, outputs);
+                cache = cache.Update(inputs, context.IsImmutable, disposeCachedOutputs, state, outputs);
             }
             else
             {

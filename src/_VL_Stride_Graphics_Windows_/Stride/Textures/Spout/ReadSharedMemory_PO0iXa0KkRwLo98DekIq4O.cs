@@ -83,7 +83,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                 }
 
                 // Always false, so the Try region is not asked to flush or reset its inner state.
-                var Flush_1 = false;
+                var Reset_1 = false;
                 // The service registry is captured so that both lambdas run with a current
                 // registry, even when called from a context that has none.
                 var __fallback___12 = VL.Core.ServiceRegistry.CurrentOrGlobal;
@@ -123,11 +123,11 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                         // Result share one instance.
                         return System.Tuple.Create<object,byte[]> (___state___24__15, Result_2);
                     }
-                }, __auto_3, Flush_1, out var state_2, out var Data_5, out var Error_6, out var Message_7);
+                }, __auto_3, Reset_1, out var state_2, out var Data_5, out var Success_6, out var Message_7);
                 Bytes_2 = Data_5;
                 // Success and Error are taken directly from the Try region's outputs for this
                 // frame.
-                Success_3 = Error_6;
+                Success_3 = Success_6;
                 Error_4 = Message_7;
                 if (base.__GetContext__().IsImmutable) {
                     // Copy-on-change: a new state holder is made only if the Try state differs by

@@ -32,7 +32,7 @@ using _VL_Stride_;
 #pragma warning disable 219, 162
 
 using CoreLibBasics = global::_CoreLibBasics_;
-using VLStrideRuntime= global::VL.Stride;
+using VLStride = global::VL.Stride;
 using StrideGraphics = global::Stride.Graphics;
 
 namespace _VL_Stride_Graphics_Windows_
@@ -132,23 +132,23 @@ namespace _VL_Stride_Graphics_Windows_
                 {
                     var context = __GetContext__();
                     global::Stride.Graphics.Texture __local__;
-                    bool NOT;
+                    bool IsShared;
                     IntPtr Handle;
                     bool TextureFormatSupported;
                     // IsShared reports whether Source_In can be published as is; its first output
                     // is the texture to use, and the flag is inverted below so that true means a
                     // copy is needed first.
-                    global::_VL_Stride_Graphics_.Stride.Textures.Utils._Operations_.IsShared(Source_In, out __local__ , out NOT, out Handle, out TextureFormatSupported);
+                    global::_VL_Stride_Graphics_.Stride.Textures.Utils._Operations_.IsShared(Source_In, out __local__ , out IsShared, out Handle, out TextureFormatSupported);
                     bool __local__1;
-                    global::_CoreLibBasics_.Primitive.Boolean._Operations_.NOT(NOT, out __local__1);
+                    global::_CoreLibBasics_.Primitive.Boolean._Operations_.NOT(IsShared, out __local__1);
                     global::Stride.Graphics.Texture Output;
                     var __control__ = global::VL.AppServices.CompilationHelper.Restore<__QBjEXgem1IaMqi64Sk2MWN>(this.__if_GyAYVw4VN5xNGZIFcfV6q3, context);
                     // Only textures that cannot be shared directly go through CopyTexture;
                     // shareable ones skip the copy and its GPU cost entirely.
                     if (__local__1)
                     {
-                        bool _;
-                        global::Stride.Graphics.Texture Result;
+                        bool Shared;
+                        global::Stride.Graphics.Texture Input;
                         global::_VL_Stride_Rendering_.Stride.Textures.CopyTexture_P __local__2;
                         bool Invalidate = default(bool);
                         global::Stride.Graphics.PixelFormat NewFormat = default(StrideGraphics.PixelFormat);
@@ -170,8 +170,8 @@ namespace _VL_Stride_Graphics_Windows_
                         }
                         // The static slot is true from startup and is passed to CopyTexture in the
                         // position after generateMips.
-                        _ = __slot_UmaYIXQoun2LfbtbCuwaYS;
-                        Result = __local__;
+                        Shared = __slot_UmaYIXQoun2LfbtbCuwaYS;
+                        Input = __local__;
                         __local__2 = __control__.__p_D7OoF3cLwC8NK4ehQr2F4p;
                         // Invalidate false with default format and flags keeps the copy's own
                         // texture between frames; filterTextureFormat and generateMips stay on
@@ -181,7 +181,7 @@ namespace _VL_Stride_Graphics_Windows_
                         NewFlags = default(global::Stride.Graphics.TextureFlags);
                         filterTextureFormat = true;
                         generateMips = true;
-                        var __result__ = __local__2.Update(Result, Invalidate, NewFormat, NewFlags, generateMips, _, filterTextureFormat, out RenderTask, out OutTexture);
+                        var __result__ = __local__2.Update(Input, Invalidate, NewFormat, NewFlags, generateMips, Shared, filterTextureFormat, out RenderTask, out OutTexture);
                         Output = OutTexture;
                         // In an immutable context the control object is replaced rather than
                         // mutated, and only when CopyTexture returned a different instance, so

@@ -90,7 +90,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             {
                 // This is false, so the Try body only runs when it is called from this branch.
                 // Nothing runs in the background between frames.
-                bool __ticking = default(bool);
+                bool __reset = default(bool);
                 // The Try state is only built on the first frame where Write is true. While Write
                 // stays false, no Try node exists and nothing is opened.
                 if (__if_Nmw6xRCNkQAPAuLE1BkiHa == null)
@@ -146,9 +146,9 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
                                 }
                             },
                             Buffer_In,
-                            __ticking,
+                            __reset,
                             out var __p_UNXhtz80hZ4O5r5tkorhcE_out,
-                            out var __p_Temporary_out,
+                            out var Result__tmp_out,
                             out var Success_In__tmp_out,
                             out var Error_In__tmp_out);
                 // In an immutable context, the container is copied only when the Try state
