@@ -82,7 +82,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                     _VL_CoreLib_Experimental_.Control.Try__1_Output._Operations_.Create_H<object> (__current_flowcontext__.CreateSubContext("CWTbJ7dBwqtLwCqXKAv402", "SSQnhV8x9bVWnLZX7bgZ5a", 377293), out __auto_state_region___11___pxLXkZq71eqMO8JvghaI6O__0__.__p_SSRuxO6g6eAQbOIF8niW6j);
                 }
 
-                // Always false, so the Try region is not asked to flush or reset its inner state.
+                // Always false, so the Try region is not asked to reset its inner state.
                 var Reset_1 = false;
                 // The service registry is captured so that both lambdas run with a current
                 // registry, even when called from a context that has none.

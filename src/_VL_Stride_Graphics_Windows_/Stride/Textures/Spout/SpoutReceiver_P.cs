@@ -258,8 +258,8 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             var getSpoutHandle = GetSpoutHandle_P.Create(context.CreateSubContext("CWTbJ7dBwqtLwCqXKAv402", "KKftQTevScYZM95PC6hWc1"));
             var activeSender = ActiveSender_P.Create(context.CreateSubContext("CWTbJ7dBwqtLwCqXKAv402", "V0WJ1XWkzcwHVO4tzAMVA0"));
             var changedContext = context.CreateSubContext("CWTbJ7dBwqtLwCqXKAv402", "QkOIncgzhdVMfib9XGdSvG");
-            // Changed starts from true, the same as the pin default, so the first frame with Use
-            // Active Sender on reports no change and does not trigger a refresh by itself.
+            // Changed On First Call is true, so the first frame reports a change and triggers a
+            // refresh by itself.
             var changed = _CoreLibBasics_.Control.Changed_P<bool>.Create<__AdaptiveImplementations__CWTbJ7dBwqtLwCqXKAv402>(changedContext, true);
             // The sender name spread starts null and is built on the first Update.
             __pin_group_Input_In_RBgPeehqHAwOXkQlh0c5Q5 = null;

@@ -80,7 +80,8 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             var nodeContext = this.__GetContext__();
 
             // The starting Success value is read from the static slot, not from this instance's
-            // field. When Write is false, line 143 passes that static value to Success unchanged.
+            // field. When Write is false, the else branch below passes that static value to
+            // Success unchanged.
             var __slot_C5COuBKt3TyMLjj2n8fWYO = __slot_Kon6RFwx0FoM154aqXRdnH;
             bool __tmp_slot_C5COuBKt3TyMLjj2n8fWYO;
             var __if_Nmw6xRCNkQAPAuLE1BkiHa = global::VL.AppServices.CompilationHelper.Restore<__RRHsXAPVLU0MMSiVcaH5Xs>(this.__if_Nmw6xRCNkQAPAuLE1BkiHa, nodeContext);
@@ -88,8 +89,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             string __tmp_slot_VrTBWWDoVDCP7nnrS4ZCNL;
             if (Write_In)
             {
-                // This is false, so the Try body only runs when it is called from this branch.
-                // Nothing runs in the background between frames.
+                // This is false, so the Try region keeps its state instead of resetting it.
                 bool __reset = default(bool);
                 // The Try state is only built on the first frame where Write is true. While Write
                 // stays false, no Try node exists and nothing is opened.
