@@ -93,13 +93,13 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
             {
                 // Restores this region's state for the current context. A null result means the
                 // region has not run yet, so a fresh state is created.
-                var @__cacheState__ = VL.AppServices.CompilationHelper.Restore<@__VKlQPiDr9MPM9PEi18xNm4>((object)@__cache__.State, @__context__);
+                var @__cacheState__ = VL.AppServices.CompilationHelper.Restore<@__VKlQPiDr9MPM9PEi18xNm4>(@__cache__.State, @__context__);
                 if (@__cacheState__ is null)
                     @__cacheState__ = new @__VKlQPiDr9MPM9PEi18xNm4();
                 
                 // Null input skips the interop call entirely and yields a null output texture, so
                 // there is no device lookup and no wrapping.
-                _CoreLibBasics_.Primitive.Object._Operations_.IsAssigned((object)@Native_Texture_In, out var @__isAssigned__, out var @__isNull__);
+                _CoreLibBasics_.Primitive.Object._Operations_.IsAssigned(@Native_Texture_In, out var @__isAssigned__, out var @__isNull__);
                 
                 global::Stride.Graphics.Texture @__texture__;
                 var @__ifState__ = VL.AppServices.CompilationHelper.Restore<@__EdRN5c2mvAXOXPiQpZRRdH>(@__cacheState__.@__if_TlmAtYNqp1LLt1b7D5YzVc, @__context__);
@@ -156,7 +156,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 @__outputs__ = ValueTuple.Create<global::Stride.Graphics.Texture>(@__texture__);
                 // The new outputs and state replace the cached ones. The cache may return a new
                 // manager instance in an immutable context, so the result is reassigned.
-                @__cache__ = @__cache__.Update(@__inputs__, @__context__.IsImmutable, @__disposeCachedOutputs__, (object)@__cacheState__, @__outputs__);
+                @__cache__ = @__cache__.Update(@__inputs__, @__context__.IsImmutable, @__disposeCachedOutputs__, @__cacheState__, @__outputs__);
             }
             else
             {

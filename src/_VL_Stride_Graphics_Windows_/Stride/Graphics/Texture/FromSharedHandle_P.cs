@@ -113,7 +113,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 _p_FZmVfZozt32MG8xSCPXtze = _p_FZmVfZozt32MG8xSCPXtze.Update(out var _op_FZmVfZozt32MG8xSCPXtze);
                 var __cast__ = global::Stride.Graphics.SharpDXInterop.GetNativeDevice(_op_FZmVfZozt32MG8xSCPXtze);
                 global::SharpDX.Direct3D11.Device Result_15_v2 = default;
-                _CoreLibBasics_.Primitive.Object._Operations_.CastAs<global::SharpDX.Direct3D11.Device>(__cast__ ,(global::SharpDX.Direct3D11.Device)null,out Result_15_v2,out var Success_15);
+                _CoreLibBasics_.Primitive.Object._Operations_.CastAs<global::SharpDX.Direct3D11.Device>(__cast__ ,null,out Result_15_v2,out var Success_15);
                 // The handle is compared with the default IntPtr, so a zero handle never reaches
                 // OpenSharedResource and yields no texture.
                 _CoreLibBasics_.Primitive.IntPtr._Operations_.NE(__Texture_Handle_In__, __v_FokTZ6fslGpQNGHUZyhAQF,out var op_Ff3ooh854dPOwPHeKB8RHl);
@@ -134,7 +134,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 // The texture is marked shared and not owning, so disposing the Stride texture
                 // does not release the native resource the handle came from.
                 var owner = false;
-                return global::Stride.Graphics.SharpDXInterop.CreateTextureFromNative(_op_FZmVfZozt32MG8xSCPXtze, (object)sharedResource, isShared, owner);
+                return global::Stride.Graphics.SharpDXInterop.CreateTextureFromNative(_op_FZmVfZozt32MG8xSCPXtze, sharedResource, isShared, owner);
             }
         }
         ;

@@ -255,7 +255,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
         /// The copy is shallow, so Result and the if-region state are shared with the source until
         /// __WITH__ replaces them.
         /// </summary>
-        public ReadSharedMemory_P(ReadSharedMemory_P other) : base((PatchedObject)other)
+        public ReadSharedMemory_P(ReadSharedMemory_P other) : base(other)
         {
             __slot_Vo6qvdqEAj0OjSxMizpJhM = other.__slot_Vo6qvdqEAj0OjSxMizpJhM;
             __slot_Rc2Yws1M194PTIUBfj7zkF = other.__slot_Rc2Yws1M194PTIUBfj7zkF;
@@ -343,7 +343,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
 
             void IDisposable.Dispose()
             {
-                CompilationHelper.ShieldedDisposeForManagedFields((object)__p_SSRuxO6g6eAQbOIF8niW6j);
+                CompilationHelper.ShieldedDisposeForManagedFields(__p_SSRuxO6g6eAQbOIF8niW6j);
             }
         }
 

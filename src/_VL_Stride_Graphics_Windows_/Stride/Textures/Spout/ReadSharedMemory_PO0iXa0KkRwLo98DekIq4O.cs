@@ -96,14 +96,13 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                         // name is empty or null. The Try region then reports the failure through
                         // the Success and Error outputs.
                         using var mappedFile = System.IO.MemoryMappedFiles.MemoryMappedFile.OpenExisting (Name_In);
-                        using var accessor = mappedFile.CreateViewStream();
-                        var Stream = accessor;
+                        using var viewStream = mappedFile.CreateViewStream();
                         // The flush happens before the read, so it only applies to this view
                         // stream.
-                        if (__pad_Vo6qvdqEAj0OjSxMizpJhM_4) ((System.IO.Stream)Stream).Flush();
+                        if (__pad_Vo6qvdqEAj0OjSxMizpJhM_4) viewStream.Flush();
                         // Wraps the view stream so that reads on it are serialized through one
                         // lock.
-                        var syncStream = (System.IO.Stream.Synchronized ((System.IO.Stream)Stream));
+                        var syncStream = (System.IO.Stream.Synchronized (viewStream));
                         var offset = 0;
                         // Reads at most Length bytes from the start of the mapping. Read may
                         // return fewer bytes, for example when the view is shorter, and the bytes

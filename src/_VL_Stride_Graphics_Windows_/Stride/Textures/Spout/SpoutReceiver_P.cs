@@ -132,7 +132,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
 
             // sRGB handling is skipped when no texture came back, so a missing sender passes null
             // straight through instead of reading Format on a null texture.
-            _CoreLibBasics_.Primitive.Object._Operations_.IsAssigned((object)sharedTexture, out var isAssigned, out var isNotAssigned);
+            _CoreLibBasics_.Primitive.Object._Operations_.IsAssigned(sharedTexture, out var isAssigned, out var isNotAssigned);
             _CoreLibBasics_.Primitive.Boolean._Operations_.AND(isAssigned, Is_SRgb_In, out var forceSRgb);
 
             global::Stride.Graphics.Texture output;

@@ -235,8 +235,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
             setActiveSender = setActiveSender.Update(activeSenderName, makeActive);
             // Success follows only whether a sender object was built; it does not reflect the
             // result of the active-sender step.
-            var success = hasSender;
-            Success_Out = success;
+            Success_Out = hasSender;
             var result = this;
             if (this.__GetContext__().IsImmutable)
             {
