@@ -28,7 +28,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
 {
     [global::System.Serializable]
     [VL.Core.CompilerServices.NameAttribute("FromSharedHandle")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402", PersistentId = "JhPpJFosipwQJKLRal4SDf", Name = "FromSharedHandle")]
     public sealed class FromSharedHandle_P : global::VL.Core.PatchedObject<FromSharedHandle_P>, global::System.IDisposable
     {        
@@ -37,7 +37,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         static FromSharedHandle_P __instanceBeingConstructed__;
         
         /* Node By Name: Create */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
@@ -50,7 +50,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         }
 
         /* Node By Name: CreateDefault */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
@@ -73,15 +73,15 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         
         /* Node By Name: Update */
         [return: global::VL.Core.Import.PinAttribute(Name = "State Output", IsState = true)]
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "CWTbJ7dBwqtLwCqXKAv402", PersistentId = "GbgQctgj5VJNhG2O0UyA6r", Name = "Update")]
         public FromSharedHandle_P Update([global::VL.Core.Import.PinAttribute(Name = "Texture Handle")] global::System.IntPtr Texture_Handle_In, [global::VL.Core.Import.PinAttribute(Name = "Output")] out global::Stride.Graphics.Texture Output_Out)
         {
             var __context__ = base.__GetContext__();
             var __Texture_Handle_In__ = Texture_Handle_In;
-            var __v2__ = 0;
-            var __isImmutable__ = true;
+            var __bang__ = 0;
+            var __disposeOutputs__ = true;
             var __cache_PphpQPfSfscOgWflWKiKNR__ = __cache_PphpQPfSfscOgWflWKiKNR;
             if (__cache_PphpQPfSfscOgWflWKiKNR__ is null)
                 __cache_PphpQPfSfscOgWflWKiKNR__ = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<global::System.ValueTuple<global::System.IntPtr>, global::System.ValueTuple<global::Stride.Graphics.Texture>>(global::System.ValueTuple.Create<global::Stride.Graphics.Texture>(null));
@@ -91,11 +91,11 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
             FromSharedHandle_P __instance__;
             // The body reruns only when the handle differs from the cached one; with an unchanged
             // handle the previously opened texture is returned without touching the device.
-            if (__v2__ != 0 || __cache_PphpQPfSfscOgWflWKiKNR__.InputsChanged(__inputs__))
+            if (__bang__ != 0 || __cache_PphpQPfSfscOgWflWKiKNR__.InputsChanged(__inputs__))
             {
                 // Outputs of the previous run are disposed before a new texture is opened, so a
                 // handle change frees the old texture first.
-                if (__isImmutable__)
+                if (__disposeOutputs__)
                     __cache_PphpQPfSfscOgWflWKiKNR__.DisposeOutputs();
                 // The state holding the GraphicsDevice node survives across reruns of the cache;
                 // it is created only on the first run or when nothing could be restored.
@@ -113,7 +113,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 _p_FZmVfZozt32MG8xSCPXtze = _p_FZmVfZozt32MG8xSCPXtze.Update(out var _op_FZmVfZozt32MG8xSCPXtze);
                 var __cast__ = global::Stride.Graphics.SharpDXInterop.GetNativeDevice(_op_FZmVfZozt32MG8xSCPXtze);
                 global::SharpDX.Direct3D11.Device Result_15_v2 = default;
-                _CoreLibBasics_.Primitive.Object._Operations_.CastAs<global::SharpDX.Direct3D11.Device>(__cast__ ,(global::SharpDX.Direct3D11.Device)null,out Result_15_v2,out var Success_15);
+                _CoreLibBasics_.Primitive.Object._Operations_.CastAs<global::SharpDX.Direct3D11.Device>(__cast__ ,null,out Result_15_v2,out var Success_15);
                 // The handle is compared with the default IntPtr, so a zero handle never reaches
                 // OpenSharedResource and yields no texture.
                 _CoreLibBasics_.Primitive.IntPtr._Operations_.NE(__Texture_Handle_In__, __v_FokTZ6fslGpQNGHUZyhAQF,out var op_Ff3ooh854dPOwPHeKB8RHl);
@@ -123,7 +123,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 _CoreLibBasics_.Primitive.Boolean._Operations_.AND(Success_15,op_Ff3ooh854dPOwPHeKB8RHl,out var _success_u20OpenSharedResource_u20_166790);
                 if (_success_u20OpenSharedResource_u20_166790)
                 {
-        Func<global::Stride.Graphics.Texture> _Window_1 = () => 
+        Func<global::Stride.Graphics.Texture> _Body_1 = () => 
         {
             using (var appHostFrame = base.__GetAppHost__().MakeCurrentIfNone())
             {
@@ -134,7 +134,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 // The texture is marked shared and not owning, so disposing the Stride texture
                 // does not release the native resource the handle came from.
                 var owner = false;
-                return global::Stride.Graphics.SharpDXInterop.CreateTextureFromNative(_op_FZmVfZozt32MG8xSCPXtze, (object)sharedResource, isShared, owner);
+                return global::Stride.Graphics.SharpDXInterop.CreateTextureFromNative(_op_FZmVfZozt32MG8xSCPXtze, sharedResource, isShared, owner);
             }
         }
         ;
@@ -148,7 +148,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
             }
         }
         ;
-        _VL_CoreLib_Experimental_.Control._Operations_.TryCatch_Stateless<global::Stride.Graphics.Texture>(_Window_1,_Handle_u20Catch_u20_848782,out _try_u20OpenSharedResource_u20_166790);
+        _VL_CoreLib_Experimental_.Control._Operations_.TryCatch_Stateless<global::Stride.Graphics.Texture>(_Body_1,_Handle_u20Catch_u20_848782,out _try_u20OpenSharedResource_u20_166790);
                     Output = _try_u20OpenSharedResource_u20_166790;
                 }
                 else
@@ -170,10 +170,10 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 __outputs__ = global::System.ValueTuple.Create(Output);
                 // Stores the new inputs, state and outputs; the returned cache may be a new object
                 // when the context is immutable.
-                __cache_PphpQPfSfscOgWflWKiKNR__ = __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __isImmutable__, State, __outputs__);
+                __cache_PphpQPfSfscOgWflWKiKNR__ = __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __disposeOutputs__, State, __outputs__);
             }
             else
-                __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __isImmutable__);
+                __cache_PphpQPfSfscOgWflWKiKNR__.Update(__inputs__, __context__.IsImmutable, __disposeOutputs__);
             // Read after the branch so both the rerun and the cached path hand out the same stored
             // texture.
             Output = __outputs__.Item1;
@@ -197,7 +197,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         }
         
         /* Node By Name: __Create__ */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         public FromSharedHandle_P __Create__([global::VL.Core.Import.PinAttribute(Visibility = global::VL.Model.PinVisibility.Optional, Name = "Node Context")] global::VL.Core.NodeContext Node_Context)
         {
@@ -210,7 +210,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
         }
         
         /* Node By Name: __CreateDefault__ */
-        [global::VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.CreateMembers | VL.Core.SymbolSmell.Internal)]
         [return: global::VL.Core.Import.PinAttribute(IsState = true)]
         public FromSharedHandle_P __CreateDefault__()
         {

@@ -82,8 +82,8 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                     _VL_CoreLib_Experimental_.Control.Try__1_Output._Operations_.Create_H<object> (__current_flowcontext__.CreateSubContext("CWTbJ7dBwqtLwCqXKAv402", "SSQnhV8x9bVWnLZX7bgZ5a", 377293), out __auto_state_region___11___pxLXkZq71eqMO8JvghaI6O__0__.__p_SSRuxO6g6eAQbOIF8niW6j);
                 }
 
-                // Always false, so the Try region is not asked to flush or reset its inner state.
-                var Flush_1 = false;
+                // Always false, so the Try region is not asked to reset its inner state.
+                var Reset_1 = false;
                 // The service registry is captured so that both lambdas run with a current
                 // registry, even when called from a context that has none.
                 var __fallback___12 = VL.Core.ServiceRegistry.CurrentOrGlobal;
@@ -96,14 +96,13 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                         // name is empty or null. The Try region then reports the failure through
                         // the Success and Error outputs.
                         using var mappedFile = System.IO.MemoryMappedFiles.MemoryMappedFile.OpenExisting (Name_In);
-                        using var accessor = mappedFile.CreateViewStream();
-                        var Stream = accessor;
+                        using var viewStream = mappedFile.CreateViewStream();
                         // The flush happens before the read, so it only applies to this view
                         // stream.
-                        if (__pad_Vo6qvdqEAj0OjSxMizpJhM_4) ((System.IO.Stream)Stream).Flush();
+                        if (__pad_Vo6qvdqEAj0OjSxMizpJhM_4) viewStream.Flush();
                         // Wraps the view stream so that reads on it are serialized through one
                         // lock.
-                        var syncStream = (System.IO.Stream.Synchronized ((System.IO.Stream)Stream));
+                        var syncStream = (System.IO.Stream.Synchronized (viewStream));
                         var offset = 0;
                         // Reads at most Length bytes from the start of the mapping. Read may
                         // return fewer bytes, for example when the view is shorter, and the bytes
@@ -123,11 +122,11 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout {
                         // Result share one instance.
                         return System.Tuple.Create<object,byte[]> (___state___24__15, Result_2);
                     }
-                }, __auto_3, Flush_1, out var state_2, out var Data_5, out var Error_6, out var Message_7);
+                }, __auto_3, Reset_1, out var state_2, out var Data_5, out var Success_6, out var Message_7);
                 Bytes_2 = Data_5;
                 // Success and Error are taken directly from the Try region's outputs for this
                 // frame.
-                Success_3 = Error_6;
+                Success_3 = Success_6;
                 Error_4 = Message_7;
                 if (base.__GetContext__().IsImmutable) {
                     // Copy-on-change: a new state holder is made only if the Try state differs by
