@@ -14,7 +14,7 @@ using VL.Lib.IO;
 namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {
     [VL.Core.CompilerServices.NameAttribute("FileModel")]
-    [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     [VL.AppServices.CompilerServices.ElementAttribute(PersistentId = "Q662A7DGcNSMVAXgG6NNYJ", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", TracingId = 381853u, Name = "FileModel")]
     [global::System.SerializableAttribute()]
     public sealed class FileModel_Q662A7DGcNSMVAXgG6NNYJ : VL.Core.PatchedObject, global::System.IDisposable
@@ -28,7 +28,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #region Create
         [VL.AppServices.CompilerServices.ElementAttribute(PersistentId = "KyYnkXRhPzJPIgVgKBxp7w", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", Name = "Create")]
         [VL.Core.CompilerServices.CreateNewAttribute]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public static FileModel_Q662A7DGcNSMVAXgG6NNYJ Create([VL.Core.CompilerServices.PinAttribute("Node Context", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.Normal, 0)] VL.Core.NodeContext Node_Context)
         {
@@ -40,7 +40,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #region CreateDefault
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
         [VL.Core.CompilerServices.CreateDefaultAttribute]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public static FileModel_Q662A7DGcNSMVAXgG6NNYJ CreateDefault()
         {
@@ -55,7 +55,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         /// callers must use the returned instance.
         /// </summary>
         [VL.AppServices.CompilerServices.ElementAttribute(PersistentId = "EyRdEzr3nGbPxwqO5mKxeh", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", Name = "Update")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public FileModel_Q662A7DGcNSMVAXgG6NNYJ Update([VL.Core.CompilerServices.PinAttribute("Path", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] Path Path_In, [VL.Core.CompilerServices.PinAttribute("Import Scale", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] [VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("1", false)] float Import_Scale_In, [VL.Core.CompilerServices.PinAttribute("Pivot Position", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] Vector3 Pivot_Position_In, [VL.Core.CompilerServices.PinAttribute("Merge Meshes", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.Normal, 0)] [VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] bool Merge_Meshes_In, [VL.Core.CompilerServices.PinAttribute("Reload", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] bool Reload_In, [VL.Core.CompilerServices.PinAttribute("Model", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] out global::Stride.Rendering.Model Model_Out, [VL.Core.CompilerServices.PinAttribute("Is Loading", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] out bool Is_Loading_Out, [VL.Core.CompilerServices.PinAttribute("Already Loaded", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] out bool Already_Loaded_Out)
         {
@@ -170,7 +170,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
         #endregion Update
         
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public FileModel_Q662A7DGcNSMVAXgG6NNYJ __Create__([VL.Core.CompilerServices.PinAttribute("Node Context", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.Normal, 0)] VL.Core.NodeContext Node_Context)
         {
@@ -182,7 +182,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return _this_;
         }
         
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public FileModel_Q662A7DGcNSMVAXgG6NNYJ __CreateDefault__()
         {

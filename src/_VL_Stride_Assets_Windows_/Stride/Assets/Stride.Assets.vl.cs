@@ -3,7 +3,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {
     #region Type Definition
     [global::System.Serializable]
-    [global::VL.Core.Import.SmellAttribute(((global::VL.Core.SymbolSmell)8))]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
     [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "DisposeLoadedProjectAssets", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "LwUfBt2Wmw6MkjxpnlUAkR")]
     [global::VL.Core.CompilerServices.NameAttribute("DisposeLoadedProjectAssets")]
     public sealed class DisposeLoadedProjectAssets_P : global::VL.Core.PatchedObject<DisposeLoadedProjectAssets_P>, global::System.IDisposable
@@ -29,7 +29,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #endregion
         #region Create
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Create", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "OpKDUtIuWQnL1FhuSsY4Dj")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -42,7 +42,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#endregion
 		#region CreateDefault
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -70,7 +70,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#endregion
 		#region Update
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Update", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "DCKxbzdmlA3OTTWiuo8Egy")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         public DisposeLoadedProjectAssets_P Update([global::VL.Core.Import.PinAttribute(Name = "Urls")] global::System.Collections.Generic.IEnumerable<string> Urls_In)
@@ -127,7 +127,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 		#endregion
 		#region __Create__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
 		public DisposeLoadedProjectAssets_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
 		{
@@ -149,7 +149,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		}
 		#endregion
         #region __CreateDefault__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         public DisposeLoadedProjectAssets_P __CreateDefault__()
 		{
@@ -282,7 +282,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     /// Asset function that takes a package into one that yields a located asset item.
     /// </summary>
     [global::System.Serializable]
-    [global::VL.Core.Import.SmellAttribute(((global::VL.Core.SymbolSmell)8))]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
     [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "RuntimeAsset", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "VgZeOO9CcieL8y7OwiEllS")]
     [global::VL.Core.CompilerServices.NameAttribute("RuntimeAsset")]
     public sealed class RuntimeAsset_P : global::VL.Core.PatchedObject<RuntimeAsset_P>, global::System.IDisposable
@@ -298,7 +298,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #endregion
         #region Create
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Create", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "KCRFhWhatBaNAAj7IXUvmF")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -311,7 +311,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#endregion
 		#region CreateDefault
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -336,7 +336,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#region Update
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Update", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "NnSn9YJ2VN1QDfMlHvat3C")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         public RuntimeAsset_P Update<T2, T, AdM>(
             [global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] [global::VL.Core.Import.PinAttribute(Name = "Build")] bool Build_In,
@@ -408,7 +408,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 		#endregion
 		#region __Create__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
 		public RuntimeAsset_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
 		{
@@ -425,7 +425,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#region Dispose_
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Dispose", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "M1vQz2w6ueXLDRkQ0ehy0X")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.NameAttribute("Dispose")]
         public RuntimeAsset_P Dispose_()
@@ -446,7 +446,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
         #endregion
         #region __CreateDefault__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         public RuntimeAsset_P __CreateDefault__()
 		{
