@@ -26,7 +26,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		private static FileModel_P __instanceBeingConstructed__;
 		
 		/// <summary>
-		/// Cache keyed by (path, scale, pivot, merge); it holds the last (wrapper, loading, url)
+		/// Cache keyed by (path, scale, pivot, merge); it holds the last (wrapper, already loaded, url)
 		/// result and the RuntimeAsset state. Reload is not part of the key, so toggling it alone
 		/// never counts as an input change.
 		/// </summary>
@@ -184,7 +184,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				
 				// Reload is forwarded again so the runtime asset can rebuild even when the URL is
 				// unchanged.
-				__this__27 = __this__27.Update<global::Stride.Assets.Models.ModelAsset, global::Stride.Rendering.Model, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__FileExists__17, __Reload_In_6, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, __fromFactory__19, __GeneratedAssetPath__15, __ModelExtension__16, out var __appendAssetWith_Result_Wrapper__34, out var __appendAssetWith_Result_Loading__35);
+				__this__27 = __this__27.Update<global::Stride.Assets.Models.ModelAsset, global::Stride.Rendering.Model, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__FileExists__17, __Reload_In_6, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, __fromFactory__19, __GeneratedAssetPath__15, __ModelExtension__16, out var __appendAssetWith_Result_Wrapper__34, out var __appendAssetWith_Result_AlreadyLoaded__35);
 				// In an immutable context the state object is copied rather than changed, so
 				// earlier snapshots keep their own RuntimeAsset reference. The mutable path writes
 				// in place.
@@ -201,7 +201,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				
 				var __state__36 = __state__11;
 				
-				var __result__29 = new System.ValueTuple<VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model>, System.Boolean, System.String>(__appendAssetWith_Result_Wrapper__34, __appendAssetWith_Result_Loading__35, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14);
+				var __result__29 = new System.ValueTuple<VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model>, System.Boolean, System.String>(__appendAssetWith_Result_Wrapper__34, __appendAssetWith_Result_AlreadyLoaded__35, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14);
 				__Outputs__10 = __result__29;
 				// Store the new key, state and outputs together, so the next frame compares
 				// against these inputs.
@@ -210,18 +210,18 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 			else
 				__State__8.Update(__key__9, this.__GetContext__().IsImmutable, __UnChanged_7);
 			var __value___1__42 = __Outputs__10;
-			var __asset__38 = __value___1__42.Item1;
-			var __isLoading__40 = __value___1__42.Item2;
+			var __wrapper__38 = __value___1__42.Item1;
+			var __alreadyLoaded__40 = __value___1__42.Item2;
 			var __url__41 = __value___1__42.Item3;
 			// The wrapper yields the model, its own loading flag and whether a value exists; the
 			// output pins are filled from these and the cached tuple.
-			__asset__38.GetValues(out var __Value__43, out var __isLoading___1__44, out var __hasValue__45);
+			__wrapper__38.GetValues(out var __Value__43, out var __exists__44, out var __loading__45);
 			var __Value___1__46 = __Value__43;
-			var __hasValue___1__48 = __hasValue__45;
-			var __isLoading___1__51 = __isLoading__40;
-			var __value__47 = __isLoading___1__51;
+			var __loading___1__48 = __loading__45;
+			var __alreadyLoaded___1__51 = __alreadyLoaded__40;
+			var __value__47 = __alreadyLoaded___1__51;
 			Model_Out = __Value___1__46;
-			Is_Loading_Out = __hasValue___1__48;
+			Is_Loading_Out = __loading___1__48;
 			Already_Loaded_Out = __value__47;
 			Url_Out = __url__41;
 			

@@ -143,9 +143,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             (VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model> Model_Out, bool Already_Loaded_Out) outputs_Model_Out = outputs;
             var Model_Out_1 = outputs_Model_Out.Model_Out;
             var Already_Loaded_Out_1 = outputs_Model_Out.Already_Loaded_Out;
-            // The pending flag is read but not exposed; only the cached model and the loading flag
+            // The exists flag is read but not exposed; only the cached model and the loading flag
             // reach the outputs.
-            Model_Out_1.GetValues(out var CachedModel, out var InGame_Model_Is_Pending, out var Is_Loading);
+            Model_Out_1.GetValues(out var CachedModel, out var Model_Exists, out var Is_Loading);
             Model_Out = CachedModel;
             Is_Loading_Out = Is_Loading;
             Already_Loaded_Out = Already_Loaded_Out_1;

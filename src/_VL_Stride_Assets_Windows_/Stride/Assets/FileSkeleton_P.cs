@@ -87,7 +87,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     // outside the node's own evaluation.
                     using (var appHostFrame_d = __GetAppHost__().MakeCurrentIfNone())
                     { _Operations_.SkeletonAssetFromFile(input_a, input_b2, input_b3, output_16, out global::Stride.Assets.Models.SkeletonAsset skeletonAsset); return skeletonAsset; }}
-                    , output_d, output_e, out AssetWrapper<Skeleton> output_a, out bool output_b);
+                    , output_d, output_e, out AssetWrapper<Skeleton> wrapper, out bool alreadyLoaded);
                 // In immutable contexts the state is copied instead of mutated, so older snapshots
                 // keep their RuntimeAsset reference.
                 if (__GetContext__().IsImmutable)
@@ -102,7 +102,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     state_a.__p_RS6HW7avmguL6UAUIG6v6e = output_rt;
                 }
 
-                var output_1 = (output_a, output_b);
+                var output_1 = (wrapper, alreadyLoaded);
                 result = output_1;
 
                 // Update returns a possibly new cache manager; it is written back to the field at
@@ -115,18 +115,18 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // this frame.
                 __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, isDirty_a);
             }
-            var (output_a_, output_b_) = result;
+            var (wrapper_, alreadyLoaded_) = result;
             // The second value of the wrapper is not used; only the skeleton and the loading flag
             // are forwarded.
-            output_a_.GetValues(out var output_b_1, out var output_c_, out var output_d_);
-            var output_a_1 = output_b_1;
-            var output_b_2 = output_d_;
-            var output_c_2 = output_b_;
+            wrapper_.GetValues(out var skeleton_, out var exists_, out var loading_);
+            var skeleton_1 = skeleton_;
+            var loading_1 = loading_;
+            var alreadyLoaded_1 = alreadyLoaded_;
 
-            Skeleton_Out = output_a_1;
-            Is_Loading_Out = output_b_2;
+            Skeleton_Out = skeleton_1;
+            Is_Loading_Out = loading_1;
             // Already Loaded comes from the cache tuple's flag, not from the asset wrapper.
-            Already_Loaded_Out = output_c_2;
+            Already_Loaded_Out = alreadyLoaded_1;
             
             var instance = this;
             // Same copy-on-change rule as for the state: immutable contexts get a new instance

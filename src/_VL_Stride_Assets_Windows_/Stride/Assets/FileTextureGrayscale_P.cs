@@ -167,7 +167,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, __v1__, __outputPath__, __v0_out0__, out __v1_out1__);
                     return __v1_out1__;
                 };
-                var __p_ViS9dPCXE5oNxCDNZd7E7x_out__ = __p_ViS9dPCXE5oNxCDNZd7E7x.Update<global::Stride.Assets.Textures.TextureAsset, Texture, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__save__, Reload_In, __outputPath__, __create__, __assetName__, __itemFolder__, out VL.Stride.Assets.AssetWrapper<Texture> __output_0__, out bool __Update_out7__);
+                var __p_ViS9dPCXE5oNxCDNZd7E7x_out__ = __p_ViS9dPCXE5oNxCDNZd7E7x.Update<global::Stride.Assets.Textures.TextureAsset, Texture, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__save__, Reload_In, __outputPath__, __create__, __assetName__, __itemFolder__, out VL.Stride.Assets.AssetWrapper<Texture> __wrapper_0__, out bool __alreadyLoaded__);
                 // In an immutable context the state object is copied rather than changed when the
                 // RuntimeAsset instance differs, so earlier snapshots keep their own reference; in
                 // a mutable context the field is overwritten in place.
@@ -191,7 +191,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 }
                 // The cached outputs pair the wrapper with the Already Loaded flag and the URL, so
                 // the skip path can report all three without calling RuntimeAsset again.
-                var __outputs_1__ = new ValueTuple<VL.Stride.Assets.AssetWrapper<Texture>, bool, string>(__output_0__, __Update_out7__, __outputPath__);
+                var __outputs_1__ = new ValueTuple<VL.Stride.Assets.AssetWrapper<Texture>, bool, string>(__wrapper_0__, __alreadyLoaded__, __outputPath__);
                 __outstate__ = __state__.Update(__key__, __node__.IsImmutable, false, __state0__, __outputs_1__);
                 __outputs_0__ = __outputs_1__;
             }
@@ -203,12 +203,12 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 __outstate__ = __state__;
             }
             var __v2_out1__ = __outputs_0__;
-            VL.Stride.Assets.AssetWrapper<Texture> __value__ = __v2_out1__.Item1;
+            VL.Stride.Assets.AssetWrapper<Texture> __wrapper__ = __v2_out1__.Item1;
             bool Already_Loaded_Out1 = __v2_out1__.Item2;
             string __outputPath__1 = __v2_out1__.Item3;
             // Texture and loading state are read from the wrapper on every call, including when
             // the cached outputs are reused.
-            __value__.GetValues(out var Texture_Out0, out _, out var Is_Loading_Out2);
+            __wrapper__.GetValues(out var Texture_Out0, out _, out var Is_Loading_Out2);
             var __this__ = this;
             Texture_Out = Texture_Out0;
             Is_Loading_Out = Is_Loading_Out2;

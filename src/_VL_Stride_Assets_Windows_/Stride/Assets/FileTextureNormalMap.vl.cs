@@ -46,9 +46,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var outputs__0_uint32____ = cache_NTmqgosLR0ELCvd7XHq4AJ_.Outputs;
             VL.Stride.Assets.AssetWrapper<global::Stride.Graphics.Texture> Output_9_;
             bool Output_10_;
-            global::Stride.Graphics.Texture assetwrapper1_;
-            bool l_;
-            bool f_;
+            global::Stride.Graphics.Texture texture_;
+            bool exists_;
+            bool loading_;
             @FileTextureNormalMap_Dtkq2d2dsNZLhMxWhzzUjh currentIOVar_;
             // A true Reload forces a rebuild even when Path, Generate Mipmaps, Invert Y and
             // Compress are unchanged; Reload itself is not part of the cache key, so holding it
@@ -118,9 +118,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             (Output_9_, Output_10_) = outputs__0_uint32____;
             // Of the three values only the texture and the loading flag are used; the middle value
             // is read but not passed on.
-            Output_9_.GetValues(out assetwrapper1_, out l_, out f_);
-            Texture_Out = assetwrapper1_;
-            Is_Loading_Out = f_;
+            Output_9_.GetValues(out texture_, out exists_, out loading_);
+            Texture_Out = texture_;
+            Is_Loading_Out = loading_;
             // Already Loaded is the second output of RuntimeAsset.Update as cached on the last
             // rebuild, not something recomputed on every call.
             Already_Loaded_Out = Output_10_;

@@ -261,9 +261,9 @@ out var isLoaded);
             Asset_wraps = __cache_100_outputs_update__.Item1;
             bool isAlreadyLoaded = __cache_100_outputs_update__.Item2;
 
-            // The wrapper splits into the asset, its state and a loading flag. The asset may still
+            // The wrapper splits into the asset, whether it exists and a loading flag. The asset may still
             // be default while loading is true.
-            Asset_wraps.GetValues(out Asset_NonPinLeaf, out var assetState, out Is_Loading_NonPinLeaf);
+            Asset_wraps.GetValues(out Asset_NonPinLeaf, out var assetExists, out Is_Loading_NonPinLeaf);
             
                     T asset = Asset_NonPinLeaf;
 bool isLoading1 = Is_Loading_NonPinLeaf;
