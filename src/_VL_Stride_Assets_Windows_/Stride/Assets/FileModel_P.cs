@@ -156,7 +156,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				// settings for the same file get distinct asset URLs.
 				var __ImportScaleandPivotPositionandMergeMeshes__13 = new System.ValueTuple<System.Single, global::Stride.Core.Mathematics.Vector3, System.Boolean>(__Import_Scale_In_3, __Pivot_Position_In_4, __Merge_Meshes_In_5);
 				
-				_Operations_.GetUniqueAssetURL(__Path_In_0, __ImportScaleandPivotPositionandMergeMeshes__13, out var __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, out var __GeneratedAssetPath__15, out var __ModelExtension__16);
+				_Operations_.GetUniqueAssetURL(__Path_In_0, __ImportScaleandPivotPositionandMergeMeshes__13, out var __GetUniqueAssetURL_Url__14, out var __SourceFolder__15, out var __Name__16);
 				
 				// The existence flag is passed to the runtime asset update rather than checked
 				// here, so a missing file still goes through that update.
@@ -172,7 +172,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				{
 					using (var __appHost__ = this.__GetAppHost__().MakeCurrentIfNone())
 					{
-						_Operations_.ModelAssetFromFile(__Path_In_0, __Import_Scale_In_3, __Pivot_Position_In_4, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, __Merge_Meshes_In_5, out var __ModelAssetFromFile_Asset__28);
+						_Operations_.ModelAssetFromFile(__Path_In_0, __Import_Scale_In_3, __Pivot_Position_In_4, __GetUniqueAssetURL_Url__14, __Merge_Meshes_In_5, out var __ModelAssetFromFile_Asset__28);
 						var __modelAssetFromFile_1__25 = __ModelAssetFromFile_Asset__28;
 						
 						return __modelAssetFromFile_1__25;
@@ -184,7 +184,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				
 				// Reload is forwarded again so the runtime asset can rebuild even when the URL is
 				// unchanged.
-				__this__27 = __this__27.Update<global::Stride.Assets.Models.ModelAsset, global::Stride.Rendering.Model, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__FileExists__17, __Reload_In_6, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, __fromFactory__19, __GeneratedAssetPath__15, __ModelExtension__16, out var __appendAssetWith_Result_Wrapper__34, out var __appendAssetWith_Result_AlreadyLoaded__35);
+				__this__27 = __this__27.Update<global::Stride.Assets.Models.ModelAsset, global::Stride.Rendering.Model, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__FileExists__17, __Reload_In_6, __GetUniqueAssetURL_Url__14, __fromFactory__19, __SourceFolder__15, __Name__16, out var __appendAssetWith_Result_Wrapper__34, out var __appendAssetWith_Result_AlreadyLoaded__35);
 				// In an immutable context the state object is copied rather than changed, so
 				// earlier snapshots keep their own RuntimeAsset reference. The mutable path writes
 				// in place.
@@ -201,7 +201,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				
 				var __state__36 = __state__11;
 				
-				var __result__29 = new System.ValueTuple<VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model>, System.Boolean, System.String>(__appendAssetWith_Result_Wrapper__34, __appendAssetWith_Result_AlreadyLoaded__35, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14);
+				var __result__29 = new System.ValueTuple<VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model>, System.Boolean, System.String>(__appendAssetWith_Result_Wrapper__34, __appendAssetWith_Result_AlreadyLoaded__35, __GetUniqueAssetURL_Url__14);
 				__Outputs__10 = __result__29;
 				// Store the new key, state and outputs together, so the next frame compares
 				// against these inputs.

@@ -99,7 +99,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // Scale, pivot and merge flag are passed along with the path so the asset URL
                 // differs per import setting; the same file imported at scale 1 and scale 2 gets
                 // two distinct URLs and two cached models.
-                _Operations_.GetUniqueAssetURL(Path_In, args2, out Output_11, out var Relative_File_Path_Out, out var AssetLocationKey_Out);
+                _Operations_.GetUniqueAssetURL(Path_In, args2, out Output_11, out var Source_Folder_Out, out var Name_Out);
                 // Captured outside the lambda because the asset factory may run later or on
                 // another thread where no service registry is current; the lambda makes this one
                 // current only if none is.
@@ -113,7 +113,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         _Operations_.ModelAssetFromFile(Path_In, Import_Scale_In, Pivot_Position_In, Output_11, Merge_Meshes_In, out var Asset_Out);
                         return Asset_Out;
                     }, 
-                    Relative_File_Path_Out, AssetLocationKey_Out, out var Model_Wrapper_Out, out var Is_Model_From_Cache_Out);
+                    Source_Folder_Out, Name_Out, out var Model_Wrapper_Out, out var Is_Model_From_Cache_Out);
                 if (_context_.IsImmutable)
                 {
                     // In an immutable context the state holder is copied rather than mutated, and

@@ -74,20 +74,20 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // with the same path.
                 _CoreLibBasics_.Primitive.ValueTuple__2_Items._Operations_.ValueTuple_Create(input_b2, input_b3, out (float,Vector3) cacheInput_c);
                 object cacheInput_d = (cacheInput_c);
-                _Operations_.GetUniqueAssetURL(input_a, cacheInput_d, out string output_16, out string output_d, out string output_e);
+                _Operations_.GetUniqueAssetURL(input_a, cacheInput_d, out string url, out string sourceFolder, out string name);
                 // FileExists is passed on so RuntimeAsset can decide whether to load; a missing
                 // file does not throw here.
-                _CoreLibBasics_.IO.Path._Operations_.FileExists(input_a, out bool output_c);
+                _CoreLibBasics_.IO.Path._Operations_.FileExists(input_a, out bool fileExists);
 
                 var output_rt = state_a.__p_RS6HW7avmguL6UAUIG6v6e;
                 // Reload is forwarded as well, so setting it both reopens the cache and makes
                 // RuntimeAsset load again even when the inputs are unchanged.
-                output_rt = output_rt.Update<global::Stride.Assets.Models.SkeletonAsset, Skeleton, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(output_c, isDirty_d, output_16, (global::Stride.Core.Assets.Package Arg_In_22) => {
+                output_rt = output_rt.Update<global::Stride.Assets.Models.SkeletonAsset, Skeleton, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(fileExists, isDirty_d, url, (global::Stride.Core.Assets.Package Arg_In_22) => {
                     // The app host is made current only if none is, so the import callback can run
                     // outside the node's own evaluation.
                     using (var appHostFrame_d = __GetAppHost__().MakeCurrentIfNone())
-                    { _Operations_.SkeletonAssetFromFile(input_a, input_b2, input_b3, output_16, out global::Stride.Assets.Models.SkeletonAsset skeletonAsset); return skeletonAsset; }}
-                    , output_d, output_e, out AssetWrapper<Skeleton> wrapper, out bool alreadyLoaded);
+                    { _Operations_.SkeletonAssetFromFile(input_a, input_b2, input_b3, url, out global::Stride.Assets.Models.SkeletonAsset skeletonAsset); return skeletonAsset; }}
+                    , sourceFolder, name, out AssetWrapper<Skeleton> wrapper, out bool alreadyLoaded);
                 // In immutable contexts the state is copied instead of mutated, so older snapshots
                 // keep their RuntimeAsset reference.
                 if (__GetContext__().IsImmutable)

@@ -133,7 +133,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // are unchanged; otherwise the cached tuple from the last computation is reported as
             // is.
             var __shouldComputeOutputs__ = Reload_In || __state__.InputsChanged(__key__);
-            string __outputPath__ = default;
+            string __url__ = default;
             if (__shouldComputeOutputs__)
             {
                 // Restores the per-cache state holding the RuntimeAsset; a null result means no
@@ -147,10 +147,10 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 }
                 // The mipmap and compress flags are passed together to GetUniqueAssetURL, so
                 // differing flag combinations for the same file can lead to distinct asset URLs.
-                object __overriddenDefaultValueOut0__ = new ValueTuple<bool, bool>(Generate_Mipmaps_In, Compress_In);
-                _Operations_.GetUniqueAssetURL(Path_In, __overriddenDefaultValueOut0__, out __outputPath__, out string __assetName__, out string __itemFolder__);
+                object __settings__ = new ValueTuple<bool, bool>(Generate_Mipmaps_In, Compress_In);
+                _Operations_.GetUniqueAssetURL(Path_In, __settings__, out __url__, out string __sourceFolder__, out string __assetName__);
                 // Whether the file exists is passed to RuntimeAsset.Update as its first argument.
-                _CoreLibBasics_.IO.Path._Operations_.FileExists(Path_In, out bool __save__);
+                _CoreLibBasics_.IO.Path._Operations_.FileExists(Path_In, out bool __fileExists__);
                 var __p_ViS9dPCXE5oNxCDNZd7E7x = __state0__.__p_ViS9dPCXE5oNxCDNZd7E7x;
                 // The factory runs only when RuntimeAsset decides to build the asset, possibly
                 // later, so it sets the app host as current if none is and captures the inputs and
@@ -164,10 +164,10 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     bool __v1__ = false;
                     var __v1_out1__ = default(global::Stride.Assets.Textures.TextureAsset);
                     // The literal false is passed as the fourth argument of TextureAssetFromFile.
-                    _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, __v1__, __outputPath__, __v0_out0__, out __v1_out1__);
+                    _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, __v1__, __url__, __v0_out0__, out __v1_out1__);
                     return __v1_out1__;
                 };
-                var __p_ViS9dPCXE5oNxCDNZd7E7x_out__ = __p_ViS9dPCXE5oNxCDNZd7E7x.Update<global::Stride.Assets.Textures.TextureAsset, Texture, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__save__, Reload_In, __outputPath__, __create__, __assetName__, __itemFolder__, out VL.Stride.Assets.AssetWrapper<Texture> __wrapper_0__, out bool __alreadyLoaded__);
+                var __p_ViS9dPCXE5oNxCDNZd7E7x_out__ = __p_ViS9dPCXE5oNxCDNZd7E7x.Update<global::Stride.Assets.Textures.TextureAsset, Texture, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__fileExists__, Reload_In, __url__, __create__, __sourceFolder__, __assetName__, out VL.Stride.Assets.AssetWrapper<Texture> __wrapper_0__, out bool __alreadyLoaded__);
                 // In an immutable context the state object is copied rather than changed when the
                 // RuntimeAsset instance differs, so earlier snapshots keep their own reference; in
                 // a mutable context the field is overwritten in place.
@@ -191,7 +191,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 }
                 // The cached outputs pair the wrapper with the Already Loaded flag and the URL, so
                 // the skip path can report all three without calling RuntimeAsset again.
-                var __outputs_1__ = new ValueTuple<VL.Stride.Assets.AssetWrapper<Texture>, bool, string>(__wrapper_0__, __alreadyLoaded__, __outputPath__);
+                var __outputs_1__ = new ValueTuple<VL.Stride.Assets.AssetWrapper<Texture>, bool, string>(__wrapper_0__, __alreadyLoaded__, __url__);
                 __outstate__ = __state__.Update(__key__, __node__.IsImmutable, false, __state0__, __outputs_1__);
                 __outputs_0__ = __outputs_1__;
             }
@@ -205,7 +205,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var __v2_out1__ = __outputs_0__;
             VL.Stride.Assets.AssetWrapper<Texture> __wrapper__ = __v2_out1__.Item1;
             bool Already_Loaded_Out1 = __v2_out1__.Item2;
-            string __outputPath__1 = __v2_out1__.Item3;
+            string __url__1 = __v2_out1__.Item3;
             // Texture and loading state are read from the wrapper on every call, including when
             // the cached outputs are reused.
             __wrapper__.GetValues(out var Texture_Out0, out _, out var Is_Loading_Out2);
@@ -213,7 +213,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             Texture_Out = Texture_Out0;
             Is_Loading_Out = Is_Loading_Out2;
             Already_Loaded_Out = Already_Loaded_Out1;
-            Url_Out = __outputPath__1;
+            Url_Out = __url__1;
             // Same immutable copy rule as for the state: a new node instance is returned only when
             // the cache object changed, otherwise this instance is returned.
             if (__node__.IsImmutable)

@@ -76,7 +76,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // The unique URL is derived from the path together with the three options, so
                 // differing option sets for the same file map to different asset URLs rather than
                 // sharing one.
-                _Operations_.GetUniqueAssetURL(@Path_In, Arg_In__13, out Output_11, out var depName_, out var pkgName_);
+                _Operations_.GetUniqueAssetURL(@Path_In, Arg_In__13, out Output_11, out var sourceFolder_, out var name_);
                 // Captured now because the factory lambda may run later, outside the current
                 // service scope; it is made current inside the lambda only if no registry is
                 // current there.
@@ -93,7 +93,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     var IsEditor__17 = false;
                     _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, IsEditor__17, Output_11, iTextureType_, out var textureAsset_);
                     return textureAsset_;
-                }, depName_, pkgName_, out Output_9_, out var Output__));
+                }, sourceFolder_, name_, out Output_9_, out var Output__));
                 if (node_Context_.IsImmutable)
                 {
                     // In an immutable context the state object is copied rather than changed in

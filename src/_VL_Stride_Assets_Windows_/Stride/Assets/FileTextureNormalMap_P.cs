@@ -94,7 +94,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // file loaded with different Generate Mipmaps, Invert Y or Compress values gets a
                 // separate asset URL.
                 object UrlSettings = (Generate_Mipmaps_In, Invert_Y_In, Compress_In);
-                _Operations_.GetUniqueAssetURL(Path_In, UrlSettings, out string Url, out string BaseAssetUrl, out string VariableNameUrl);
+                _Operations_.GetUniqueAssetURL(Path_In, UrlSettings, out string Url, out string SourceFolder, out string AssetName);
                 _CoreLibBasics_.IO.Path._Operations_.FileExists(Path_In, out bool File_exists);
 
                 // The factory captures this cycle's Path, Invert Y, Generate Mipmaps, Compress and
@@ -116,7 +116,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 });
 
                 var runtimeAsset = state.RuntimeAsset.Update<global::Stride.Assets.Textures.TextureAsset, global::Stride.Graphics.Texture, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(
-                    File_exists, Reload_In, Url, textureAssetFactory, BaseAssetUrl, VariableNameUrl, out var assetWrapper, out var alreadyLoaded);
+                    File_exists, Reload_In, Url, textureAssetFactory, SourceFolder, AssetName, out var assetWrapper, out var alreadyLoaded);
 
                 // In an immutable context the state is copied instead of changed in place, and
                 // only when RuntimeAsset returned a different instance. This keeps earlier
