@@ -89,9 +89,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     using var subscription = fallback___14.MakeCurrentIfNone();
                     _Operations_.CreateNormalMapTextureType(@Invert_Y_In, out var normapMapTextureType_);
                     global::Stride.Assets.Textures.ITextureType iTextureType_ = normapMapTextureType_;
-                    // Assets are always built in runtime mode here, never as editor assets.
-                    var IsEditor__17 = false;
-                    _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, IsEditor__17, Output_11, iTextureType_, out var textureAsset_);
+                    // Alpha is never premultiplied here.
+                    var PremultiplyAlpha__17 = false;
+                    _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, PremultiplyAlpha__17, Output_11, iTextureType_, out var textureAsset_);
                     return textureAsset_;
                 }, sourceFolder_, name_, out Output_9_, out var Output__));
                 if (node_Context_.IsImmutable)

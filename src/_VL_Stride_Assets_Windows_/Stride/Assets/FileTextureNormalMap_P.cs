@@ -109,8 +109,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
                         // Normal maps keep their alpha channel as data, so the factory never
                         // treats it as transparency.
-                        var GenerateAlphaChannelAsTransparency = false;
-                        _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, GenerateAlphaChannelAsTransparency, Url, textureType, out global::Stride.Assets.Textures.TextureAsset asset);
+                        var PremultiplyAlpha = false;
+                        _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, PremultiplyAlpha, Url, textureType, out global::Stride.Assets.Textures.TextureAsset asset);
                         return asset;
                     }
                 });

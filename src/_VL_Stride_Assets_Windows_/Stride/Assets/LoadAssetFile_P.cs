@@ -184,12 +184,12 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         // loader delegate.
                         var directory = Path.GetDirectoryName(_Path);
 
-                        // This node never downloads and always asks for a load, so the URL stays
-                        // empty.
-                        bool isDownloading = false;
-bool isLoading = true;
+                        // This node always builds, never forces a reload of the item and gives
+                        // it an empty name.
+                        bool reload = false;
+bool build = true;
 
-string url = "";
+string name = "";
 
 
 RuntimeAsset_P __p_BPH3GaTR155NUDApt7wW1t = __cache_100_state__.__p_BPH3GaTR155NUDApt7wW1t;
@@ -197,8 +197,8 @@ RuntimeAsset_P __p_BPH3GaTR155NUDApt7wW1t = __cache_100_state__.__p_BPH3GaTR155N
 __p_BPH3GaTR155NUDApt7wW1t = __p_BPH3GaTR155NUDApt7wW1t.Update<global::Stride.Core.Assets.Asset, T, AdM>
 	
 ( 
-isLoading
-, isDownloading
+build
+, reload
 , _PathHashText
 , (global::Stride.Core.Assets.Package package) => {
 // The delegate may run outside the node's app frame, so the app host is made current first if none
@@ -217,7 +217,7 @@ using (var ___appFrame_____ = __GetAppHost__().MakeCurrentIfNone())
 }
 },
 directory, 
-url, 
+name, 
 out var output, 
 out var isLoaded);
 

@@ -353,17 +353,17 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         {
             var input = Build_In;
             var input_1 = Create_Asset_In;
-            var file_path_2 = Url_In;
+            var url_2 = Url_In;
 
-            var runtimeasset_wrapper_1 = Reload_In;
-            var newAssets_1 = Url_In;
+            var reload_1 = Reload_In;
+            var url_1 = Url_In;
             var sourceFolder_1 = Source_Folder_In;
             var assetName_1 = Name_In;
             var runtimeassetitem_instance = this.__p_HEshEiOWzxwPFhRtov567v;
             // The callback is built anew on every Update and captures this call's Create Asset and
             // Url, so the asset item gets the url current when the child node invokes it, not the
             // one seen at creation.
-            global::System.Func<global::Stride.Core.Assets.Package, global::Stride.Core.Assets.AssetItem> runtimeasset_wrapper_2 = (Input_In_9) =>
+            global::System.Func<global::Stride.Core.Assets.Package, global::Stride.Core.Assets.AssetItem> createAssetItem_2 = (Input_In_9) =>
             {
                 // The callback may run outside the patch's own call, so the app host is made
                 // current only if none is, and left as is when one already is.
@@ -372,13 +372,13 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     _CoreLibBasics_.Primitive.Delegates.Delegate__1_MG_1._Operations_.Invoke(input_1, Input_In_9, out var _138);
                     // The created asset is paired with the Url as its location; a null or empty
                     // Url reaches the UFile constructor unchanged.
-                    return new global::Stride.Core.Assets.AssetItem(new global::Stride.Core.IO.UFile(file_path_2), _138);
+                    return new global::Stride.Core.Assets.AssetItem(new global::Stride.Core.IO.UFile(url_2), _138);
                  }
             };
             // Build, Reload, the source folder and the name pass straight through; whether the
             // asset is built, reloaded or reused is decided by the child node, and this node only
             // forwards its wrapper and Already Loaded flag.
-            runtimeassetitem_instance = runtimeassetitem_instance.Update<T, AdM>(input, runtimeasset_wrapper_1, newAssets_1, runtimeasset_wrapper_2, sourceFolder_1, assetName_1, out var assetWrapper_3, out var alreadyLoaded);
+            runtimeassetitem_instance = runtimeassetitem_instance.Update<T, AdM>(input, reload_1, url_1, createAssetItem_2, sourceFolder_1, assetName_1, out var assetWrapper_3, out var alreadyLoaded);
             var runtimeasset_assetwrapper_3 = assetWrapper_3;
             var runtimeasset_alreadyloaded_3 = alreadyLoaded;
             Wrapper_Out = runtimeasset_assetwrapper_3;
