@@ -240,7 +240,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             #region Dispose
             void global::System.IDisposable.Dispose()
             {
-                VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields((object)this.__p_AkoYcqVqAOoMUXDfqOd485);
+                VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(this.__p_AkoYcqVqAOoMUXDfqOd485);
             }
             #endregion
             /// <summary>

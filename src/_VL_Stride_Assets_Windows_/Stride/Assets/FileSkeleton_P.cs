@@ -107,7 +107,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
                 // Update returns a possibly new cache manager; it is written back to the field at
                 // the end of the method.
-                __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, isDirty_a, ((object)state_a), result);
+                __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, isDirty_a, state_a, result);
             }
             else
             {

@@ -99,13 +99,13 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
                 if (isAssigned_165)
                 {
-                    bool isFolderAvailable_163;
-                    // The variable named isFolderAvailable actually holds the IsNullOrWhiteSpace
-                    // result, so it is true when no folder was given; the NOT below turns it into
+                    bool isFolderBlank_163;
+                    // isFolderBlank holds the IsNullOrWhiteSpace result, so it is true when no
+                    // folder was given; the NOT below turns it into
                     // the "folder set" flag.
-                    _CoreLibBasics_.Primitive.String._Operations_.IsNullOrWhiteSpace(Source_Folder_In, out isFolderAvailable_163);
+                    _CoreLibBasics_.Primitive.String._Operations_.IsNullOrWhiteSpace(Source_Folder_In, out isFolderBlank_163);
                     bool isFolderSet_167;
-                    _CoreLibBasics_.Primitive.Boolean._Operations_.NOT(isFolderAvailable_163, out isFolderSet_167);
+                    _CoreLibBasics_.Primitive.Boolean._Operations_.NOT(isFolderBlank_163, out isFolderSet_167);
                     // CallResult_171 refers to the same item as CallResult_168, so the
                     // SourceFolder set below is also on the item that gets built.
                     global::Stride.Core.Assets.AssetItem CallResult_171 = CallResult_168;
@@ -133,7 +133,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 }
             }
 
-            ((global::VL.Stride.Assets.AssetWrapperBase)(Wrapper_164)).Name = Name_In;
+            Wrapper_164.Name = Name_In;
             // The wrapper always comes from TryLoadExisting, even on the path that replaces and
             // rebuilds the item; Name is set on it each call regardless of which path ran.
             Wrapper_Out = Wrapper_164;
