@@ -100,9 +100,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         {
             // Guards against stack overflow when nested patches build deeply.
             System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-            var __service__0 = RuntimeAssetItem_S5MzdrZlwPhNNcSZsbTyKw.Create(Node_Context.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "HEshEiOWzxwPFhRtov567v", 381089u));
+            var __runtimeAssetItem__0 = RuntimeAssetItem_S5MzdrZlwPhNNcSZsbTyKw.Create(Node_Context.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "HEshEiOWzxwPFhRtov567v", 381089u));
             var runtimeasset = this;
-            this.__p_HEshEiOWzxwPFhRtov567v = __service__0;
+            this.__p_HEshEiOWzxwPFhRtov567v = __runtimeAssetItem__0;
             return runtimeasset;
         }
         

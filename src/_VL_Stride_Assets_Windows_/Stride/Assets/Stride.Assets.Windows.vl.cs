@@ -69,23 +69,23 @@ var Path = Path_In;
 // on every call until it is reset.
 _CoreLibBasics_.Primitive.Boolean._Operations_.OR(Reload_In, __slot_D13Nf7G38DRMfu7y2AsqMQ, out var op0);
 _CoreLibBasics_.Primitive.Boolean._Operations_.OR(op0, __slot_Tdac8QHiGHdOMAxJFojJwI, out var op1);
-var native_exists = false;
-var native = __cache_STecWrepIF0QHBLDYPXwUn;
-if (native == null)
+var disposeOutputs = false;
+var cache = __cache_STecWrepIF0QHBLDYPXwUn;
+if (cache == null)
 {
-    native = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<ValueTuple<VL.Lib.IO.Path>, ValueTuple<bool>>(ValueTuple.Create<bool>(false));
+    cache = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<ValueTuple<VL.Lib.IO.Path>, ValueTuple<bool>>(ValueTuple.Create<bool>(false));
 }
 var inputs = ValueTuple.Create<VL.Lib.IO.Path>(Path);
-var outputs = native.Outputs;
+var outputs = cache.Outputs;
 // Either a forced reload or a changed Path takes this path. A first call with a fresh cache
 // depends on what InputsChanged reports against its default, which this code does not show.
-if (op1 || native.InputsChanged(inputs))
+if (op1 || cache.InputsChanged(inputs))
 {
-// native_exists is always false here, so DisposeOutputs is never reached. The outputs are plain
+// disposeOutputs is always false here, so DisposeOutputs is never reached. The outputs are plain
 // bools with nothing to release.
-if (native_exists)
+if (disposeOutputs)
 {
-    native.DisposeOutputs();
+    cache.DisposeOutputs();
 }
 // The string, hash code and its text produced here (op2 to op4) are never read. Already Loaded is
 // reset to false whatever the path hashes to.
@@ -97,13 +97,13 @@ _CoreLibBasics_.Primitive.Object._Operations_.ToString(op3_out1, out var op4);
 outputs = ValueTuple.Create<bool>(false);
 // The result of Update is kept because, when the context is immutable, it may return a different
 // cache instance. The identity check below depends on that.
-native = native.Update(inputs, __context__.IsImmutable, native_exists, null, outputs);
+cache = cache.Update(inputs, __context__.IsImmutable, disposeOutputs, null, outputs);
 }
 else
 {
-    // The return value is dropped on this path, so native keeps its current reference and the node
+    // The return value is dropped on this path, so cache keeps its current reference and the node
     // is not copied later.
-    native.Update(inputs, __context__.IsImmutable, native_exists);
+    cache.Update(inputs, __context__.IsImmutable, disposeOutputs);
 }
 // outputs was read from the cache before the change check, so on an unchanged frame this reports
 // the value from the last reload.
@@ -114,21 +114,21 @@ if (__GetContext__().IsImmutable)
 FileVideo_P newObj;
     // Reference equality on the cache decides whether the node needs a new copy. An unchanged
     // cache returns the same instance, which lets callers detect that no state change happened.
-    if (object.Equals(native, __cache_STecWrepIF0QHBLDYPXwUn))
+    if (object.Equals(cache, __cache_STecWrepIF0QHBLDYPXwUn))
     {
         newObj = targetObj;
     }
     else
     {
         newObj = new FileVideo_P(this);
-        newObj.__cache_STecWrepIF0QHBLDYPXwUn = native;
+        newObj.__cache_STecWrepIF0QHBLDYPXwUn = cache;
     }
     targetObj = newObj;
 }
 else
 {
     // In a mutable context the node is updated in place and the same instance is returned.
-    __cache_STecWrepIF0QHBLDYPXwUn = native;
+    __cache_STecWrepIF0QHBLDYPXwUn = cache;
 }
 return targetObj;
         }
@@ -296,23 +296,23 @@ var Path = Path_In;
 // reload every frame.
 _CoreLibBasics_.Primitive.Boolean._Operations_.OR(Reload_In, __slot_K2rpIbXBkl3ObygYK9Krzw, out var op0);
 _CoreLibBasics_.Primitive.Boolean._Operations_.OR(op0, __slot_FM2UZy4zz8PQWkHjgC4Rh3, out var op1);
-var native_exists = false;
-var native = __cache_AxpYmBkE9szO37wFQLGCfv;
-if (native == null)
+var disposeOutputs = false;
+var cache = __cache_AxpYmBkE9szO37wFQLGCfv;
+if (cache == null)
 {
-    native = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<ValueTuple<VL.Lib.IO.Path>, ValueTuple<bool>>(ValueTuple.Create<bool>(false));
+    cache = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<ValueTuple<VL.Lib.IO.Path>, ValueTuple<bool>>(ValueTuple.Create<bool>(false));
 }
 var inputs = ValueTuple.Create<VL.Lib.IO.Path>(Path);
-var outputs = native.Outputs;
+var outputs = cache.Outputs;
 // Has Changed is true on a forced reload or a Path change, so it follows the same trigger that
 // resets the cached output.
-var has_changed = op1 || native.InputsChanged(inputs);
+var has_changed = op1 || cache.InputsChanged(inputs);
 if (has_changed)
 {
-// native_exists is always false, so no outputs are disposed.
-if (native_exists)
+// disposeOutputs is always false, so no outputs are disposed.
+if (disposeOutputs)
 {
-    native.DisposeOutputs();
+    cache.DisposeOutputs();
 }
 // op2 to op4 are computed and then unused. The reset output is false whatever the path is.
 _CoreLibBasics_.IO.Path._Operations_.ToString(Path, out var op2);
@@ -321,11 +321,11 @@ _CoreLibBasics_.Primitive.Object._Operations_.ToString(op3_out1, out var op4);
 outputs = ValueTuple.Create<bool>(false);
 // Keeping the returned cache matters: in an immutable context it may be a new instance, and that
 // is what triggers the copy below.
-native = native.Update(inputs, __context__.IsImmutable, native_exists, null, outputs);
+cache = cache.Update(inputs, __context__.IsImmutable, disposeOutputs, null, outputs);
 }
 else
 {
-    native.Update(inputs, __context__.IsImmutable, native_exists);
+    cache.Update(inputs, __context__.IsImmutable, disposeOutputs);
 }
 // Read from the pre-check snapshot on unchanged frames, so it holds the last stored value, and
 // that value is always false in this code.
@@ -338,20 +338,20 @@ if (__GetContext__().IsImmutable)
 FileSound_P newObj;
     // When Update returned the same cache instance, the node instance is reused and no copy is
     // made.
-    if (object.Equals(native, __cache_AxpYmBkE9szO37wFQLGCfv))
+    if (object.Equals(cache, __cache_AxpYmBkE9szO37wFQLGCfv))
     {
         newObj = targetObj;
     }
     else
     {
         newObj = new FileSound_P(this);
-        newObj.__cache_AxpYmBkE9szO37wFQLGCfv = native;
+        newObj.__cache_AxpYmBkE9szO37wFQLGCfv = cache;
     }
     targetObj = newObj;
 }
 else
 {
-    __cache_AxpYmBkE9szO37wFQLGCfv = native;
+    __cache_AxpYmBkE9szO37wFQLGCfv = cache;
 }
 return targetObj;
         }
