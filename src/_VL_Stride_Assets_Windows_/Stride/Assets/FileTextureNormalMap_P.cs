@@ -71,9 +71,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
             var inputs = (Path_In, Generate_Mipmaps_In, Invert_Y_In, Compress_In);
             // On the first call the cache starts with a null asset wrapper, not-loaded and an
-            // empty URL. The null-check of Item1 at line 120 rests on these outputs being replaced
-            // before they are read, which the first-call InputsChanged check is expected to
-            // trigger.
+            // empty URL. GetValues below is called on Item1 without a null check, which rests on
+            // these outputs being replaced before they are read, which the first-call
+            // InputsChanged check is expected to trigger.
             var cache = __cache_NTmqgosLR0ELCvd7XHq4AJ ?? new TextureCache((null, false, ""));
             var outputs = cache.Outputs;
 
