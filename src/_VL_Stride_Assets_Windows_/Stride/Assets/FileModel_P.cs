@@ -118,7 +118,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 			var __Pivot_Position_In_4 = Pivot_Position_In;
 			var __Merge_Meshes_In_5 = Merge_Meshes_In;
 			var __Reload_In_6 = Reload_In;
-			var __UnChanged_7 = false;
+			var __DisposeOutputs_7 = false;
 			
 			var __State__8 = this.__cache_RCc0jJQ6Ly0LZxn4sDBzbS;
 			if (__State__8 is null)
@@ -135,7 +135,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 			// the cached outputs are reused and no file access happens this frame.
 			if (__Reload_In_2 || (__State__8.InputsChanged(__key__9)))
 			{
-				if (__UnChanged_7)
+				if (__DisposeOutputs_7)
 				{
 					__State__8.DisposeOutputs(); 
 				}
@@ -205,10 +205,10 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				__Outputs__10 = __result__29;
 				// Store the new key, state and outputs together, so the next frame compares
 				// against these inputs.
-				__State__8 = __State__8.Update(__key__9, this.__GetContext__().IsImmutable, __UnChanged_7, __state__36, __result__29);
+				__State__8 = __State__8.Update(__key__9, this.__GetContext__().IsImmutable, __DisposeOutputs_7, __state__36, __result__29);
 			}
 			else
-				__State__8.Update(__key__9, this.__GetContext__().IsImmutable, __UnChanged_7);
+				__State__8.Update(__key__9, this.__GetContext__().IsImmutable, __DisposeOutputs_7);
 			var __value___1__42 = __Outputs__10;
 			var __wrapper__38 = __value___1__42.Item1;
 			var __alreadyLoaded__40 = __value___1__42.Item2;

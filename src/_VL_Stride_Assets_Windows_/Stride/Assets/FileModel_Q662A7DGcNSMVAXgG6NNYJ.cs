@@ -62,7 +62,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             VL.Core.ServiceRegistry __fallback___0;
             string Output_11;
             var _context_ = base.__GetContext__();
-            var fallback_ = false;
+            var disposeOutputs_ = false;
             var __cache_RCc0jJQ6Ly0LZxn4sDBzbS = this.__cache_RCc0jJQ6Ly0LZxn4sDBzbS;
             // A null cache occurs after Create or CreateDefault; it is built lazily on the first
             // Update with default outputs.
@@ -78,8 +78,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // Is Loading and Model are re-read from the same wrapper each frame.
             if (Reload_In || __cache_RCc0jJQ6Ly0LZxn4sDBzbS.InputsChanged(inputs))
             {
-                // fallback_ is fixed to false here, so outputs are never disposed at this point.
-                if (fallback_)
+                // disposeOutputs_ is fixed to false here, so outputs are never disposed at this point.
+                if (disposeOutputs_)
                 {
                     __cache_RCc0jJQ6Ly0LZxn4sDBzbS.DisposeOutputs();
                 }
@@ -132,13 +132,13 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 outputs = outputs_update;
                 // The cache manager may return a new instance in an immutable context; the local
                 // is reassigned so the comparison further down can detect that change.
-                __cache_RCc0jJQ6Ly0LZxn4sDBzbS = __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, fallback_, cachedvalue_, outputs_update);
+                __cache_RCc0jJQ6Ly0LZxn4sDBzbS = __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, disposeOutputs_, cachedvalue_, outputs_update);
             }
             else
             {
                 // Still called when nothing changed so the cache manager records the current
                 // inputs and context mode.
-                __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, fallback_);
+                __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, disposeOutputs_);
             }
             (VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model> Model_Out, bool Already_Loaded_Out) outputs_Model_Out = outputs;
             var Model_Out_1 = outputs_Model_Out.Model_Out;

@@ -43,7 +43,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var input_b2 = Import_Scale_In;
             var input_b3 = Pivot_Position_In;
             var isDirty_d = Reload_In;
-            var isDirty_a = false;
+            var disposeOutputs_a = false;
             var __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh;
             if (__cache_TMzaNq7vtuyMElQpLjzwoh_ == null)
                 __cache_TMzaNq7vtuyMElQpLjzwoh_ = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<(Path,float,Vector3),(AssetWrapper<Skeleton>,bool)>((null, false));
@@ -53,9 +53,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // the last call; otherwise the stored outputs are reused unchanged.
             if (isDirty_c || __cache_TMzaNq7vtuyMElQpLjzwoh_.InputsChanged(cacheInput_))
             {
-                // isDirty_a is always false here, so outputs of the previous entry are never
+                // disposeOutputs_a is always false here, so outputs of the previous entry are never
                 // disposed at this point.
-                if (isDirty_a) __cache_TMzaNq7vtuyMElQpLjzwoh_.DisposeOutputs();
+                if (disposeOutputs_a) __cache_TMzaNq7vtuyMElQpLjzwoh_.DisposeOutputs();
                 
                 // The per-entry state holds the RuntimeAsset node so it survives across calls;
                 // Restore yields null on the first evaluation for this cache entry.
@@ -107,13 +107,13 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
                 // Update returns a possibly new cache manager; it is written back to the field at
                 // the end of the method.
-                __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, isDirty_a, state_a, result);
+                __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, disposeOutputs_a, state_a, result);
             }
             else
             {
                 // Inputs are still reported when unchanged so the cache keeps its bookkeeping for
                 // this frame.
-                __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, isDirty_a);
+                __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, disposeOutputs_a);
             }
             var (wrapper_, alreadyLoaded_) = result;
             // The second value of the wrapper is not used; only the skeleton and the loading flag

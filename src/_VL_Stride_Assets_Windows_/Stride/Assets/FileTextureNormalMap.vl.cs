@@ -37,7 +37,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         {
             string Output_11;
             var node_Context_ = base.__GetContext__();
-            var fake__0_uint32____ = false;
+            var disposeOutputs__0 = false;
             var cache_NTmqgosLR0ELCvd7XHq4AJ_ = __cache_NTmqgosLR0ELCvd7XHq4AJ;
             if (cache_NTmqgosLR0ELCvd7XHq4AJ_ is null)
                 cache_NTmqgosLR0ELCvd7XHq4AJ_ = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<(VL.Lib.IO.Path Path, bool Generate_Mipmaps, bool Invert_Y, bool Compress),(VL.Stride.Assets.AssetWrapper<global::Stride.Graphics.Texture>  AssetWrapper1, bool Output)>((null, false));
@@ -58,7 +58,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // This flag is always false here, so earlier outputs are never disposed before a
                 // rebuild; the runtime asset kept in the restored state carries over between
                 // rebuilds instead.
-                if (fake__0_uint32____)
+                if (disposeOutputs__0)
                     cache_NTmqgosLR0ELCvd7XHq4AJ_.DisposeOutputs();
 
                 // State survives rebuilds through the cache, so the same RuntimeAsset instance
@@ -110,10 +110,10 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // Update returns a new instance rather than mutating, so the result must be
                 // reassigned here and later compared against the field to decide whether a new
                 // node object is needed.
-                cache_NTmqgosLR0ELCvd7XHq4AJ_ = cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, fake__0_uint32____, state__3_uint32____, outputs__0_uint32____);
+                cache_NTmqgosLR0ELCvd7XHq4AJ_ = cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, disposeOutputs__0, state__3_uint32____, outputs__0_uint32____);
             }
             else
-                cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, fake__0_uint32____);
+                cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, disposeOutputs__0);
 
             (Output_9_, Output_10_) = outputs__0_uint32____;
             // Of the three values only the texture and the loading flag are used; the middle value

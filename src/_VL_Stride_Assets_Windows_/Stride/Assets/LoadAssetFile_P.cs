@@ -117,7 +117,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             VL.Lib.IO.Path Path_100Input = Path_In;
             bool Reload_100Input = Reload_In;
 
-            bool __hasStateUpdate__ = false;
+            bool __disposeOutputs__ = false;
             var __cache_100_cache__ = __cache_R815Re7xhKoL400zvbFOdZ;
             // The cache is created lazily on first Update. Until a result is stored, its outputs
             // are a default wrapper and false.
@@ -135,9 +135,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // path starts a new load.
             if (Reload_100Input || __cache_100_cache__.InputsChanged(__cache_100_input__))
             {
-                // __hasStateUpdate__ is always false here, so old outputs are not disposed at this
+                // __disposeOutputs__ is always false here, so old outputs are not disposed at this
                 // point.
-                if (__hasStateUpdate__)
+                if (__disposeOutputs__)
                 {
                    __cache_100_cache__.DisposeOutputs(); 
                 }
@@ -248,13 +248,13 @@ out var isLoaded);
                             __cache_100_outputs__ = __cache_100_result__;
                         // The new path and result are stored, so the next frame with the same path
                         // and Reload false takes the cheap branch.
-                        __cache_100_cache__ = __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __hasStateUpdate__, newState, __cache_100_result__);
+                        __cache_100_cache__ = __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __disposeOutputs__, newState, __cache_100_result__);
             }
             else
             {
                 // The cache is still updated with the same inputs so it can keep its bookkeeping
                 // without recomputing.
-                __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __hasStateUpdate__);
+                __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __disposeOutputs__);
             }
             System.ValueTuple<AssetWrapper<T>, System.Boolean> __cache_100_outputs_update__ = __cache_100_outputs__;
 
