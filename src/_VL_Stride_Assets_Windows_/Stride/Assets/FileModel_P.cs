@@ -26,7 +26,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		private static FileModel_P __instanceBeingConstructed__;
 		
 		/// <summary>
-		/// Cache keyed by (path, scale, pivot, merge); it holds the last (wrapper, loading, url)
+		/// Cache keyed by (path, scale, pivot, merge); it holds the last (wrapper, already loaded, url)
 		/// result and the RuntimeAsset state. Reload is not part of the key, so toggling it alone
 		/// never counts as an input change.
 		/// </summary>
@@ -118,7 +118,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 			var __Pivot_Position_In_4 = Pivot_Position_In;
 			var __Merge_Meshes_In_5 = Merge_Meshes_In;
 			var __Reload_In_6 = Reload_In;
-			var __UnChanged_7 = false;
+			var __DisposeOutputs_7 = false;
 			
 			var __State__8 = this.__cache_RCc0jJQ6Ly0LZxn4sDBzbS;
 			if (__State__8 is null)
@@ -135,7 +135,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 			// the cached outputs are reused and no file access happens this frame.
 			if (__Reload_In_2 || (__State__8.InputsChanged(__key__9)))
 			{
-				if (__UnChanged_7)
+				if (__DisposeOutputs_7)
 				{
 					__State__8.DisposeOutputs(); 
 				}
@@ -156,7 +156,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				// settings for the same file get distinct asset URLs.
 				var __ImportScaleandPivotPositionandMergeMeshes__13 = new System.ValueTuple<System.Single, global::Stride.Core.Mathematics.Vector3, System.Boolean>(__Import_Scale_In_3, __Pivot_Position_In_4, __Merge_Meshes_In_5);
 				
-				_Operations_.GetUniqueAssetURL(__Path_In_0, __ImportScaleandPivotPositionandMergeMeshes__13, out var __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, out var __GeneratedAssetPath__15, out var __ModelExtension__16);
+				_Operations_.GetUniqueAssetURL(__Path_In_0, __ImportScaleandPivotPositionandMergeMeshes__13, out var __GetUniqueAssetURL_Url__14, out var __SourceFolder__15, out var __Name__16);
 				
 				// The existence flag is passed to the runtime asset update rather than checked
 				// here, so a missing file still goes through that update.
@@ -172,7 +172,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				{
 					using (var __appHost__ = this.__GetAppHost__().MakeCurrentIfNone())
 					{
-						_Operations_.ModelAssetFromFile(__Path_In_0, __Import_Scale_In_3, __Pivot_Position_In_4, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, __Merge_Meshes_In_5, out var __ModelAssetFromFile_Asset__28);
+						_Operations_.ModelAssetFromFile(__Path_In_0, __Import_Scale_In_3, __Pivot_Position_In_4, __GetUniqueAssetURL_Url__14, __Merge_Meshes_In_5, out var __ModelAssetFromFile_Asset__28);
 						var __modelAssetFromFile_1__25 = __ModelAssetFromFile_Asset__28;
 						
 						return __modelAssetFromFile_1__25;
@@ -184,7 +184,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				
 				// Reload is forwarded again so the runtime asset can rebuild even when the URL is
 				// unchanged.
-				__this__27 = __this__27.Update<global::Stride.Assets.Models.ModelAsset, global::Stride.Rendering.Model, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__FileExists__17, __Reload_In_6, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14, __fromFactory__19, __GeneratedAssetPath__15, __ModelExtension__16, out var __appendAssetWith_Result_Wrapper__34, out var __appendAssetWith_Result_Loading__35);
+				__this__27 = __this__27.Update<global::Stride.Assets.Models.ModelAsset, global::Stride.Rendering.Model, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(__FileExists__17, __Reload_In_6, __GetUniqueAssetURL_Url__14, __fromFactory__19, __SourceFolder__15, __Name__16, out var __appendAssetWith_Result_Wrapper__34, out var __appendAssetWith_Result_AlreadyLoaded__35);
 				// In an immutable context the state object is copied rather than changed, so
 				// earlier snapshots keep their own RuntimeAsset reference. The mutable path writes
 				// in place.
@@ -201,27 +201,27 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 				
 				var __state__36 = __state__11;
 				
-				var __result__29 = new System.ValueTuple<VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model>, System.Boolean, System.String>(__appendAssetWith_Result_Wrapper__34, __appendAssetWith_Result_Loading__35, __Fileaccess_16_OpwXTKxodpcLMuzoaGSQfF_Url__14);
+				var __result__29 = new System.ValueTuple<VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model>, System.Boolean, System.String>(__appendAssetWith_Result_Wrapper__34, __appendAssetWith_Result_AlreadyLoaded__35, __GetUniqueAssetURL_Url__14);
 				__Outputs__10 = __result__29;
 				// Store the new key, state and outputs together, so the next frame compares
 				// against these inputs.
-				__State__8 = __State__8.Update(__key__9, this.__GetContext__().IsImmutable, __UnChanged_7, __state__36, __result__29);
+				__State__8 = __State__8.Update(__key__9, this.__GetContext__().IsImmutable, __DisposeOutputs_7, __state__36, __result__29);
 			}
 			else
-				__State__8.Update(__key__9, this.__GetContext__().IsImmutable, __UnChanged_7);
+				__State__8.Update(__key__9, this.__GetContext__().IsImmutable, __DisposeOutputs_7);
 			var __value___1__42 = __Outputs__10;
-			var __asset__38 = __value___1__42.Item1;
-			var __isLoading__40 = __value___1__42.Item2;
+			var __wrapper__38 = __value___1__42.Item1;
+			var __alreadyLoaded__40 = __value___1__42.Item2;
 			var __url__41 = __value___1__42.Item3;
 			// The wrapper yields the model, its own loading flag and whether a value exists; the
 			// output pins are filled from these and the cached tuple.
-			__asset__38.GetValues(out var __Value__43, out var __isLoading___1__44, out var __hasValue__45);
+			__wrapper__38.GetValues(out var __Value__43, out var __exists__44, out var __loading__45);
 			var __Value___1__46 = __Value__43;
-			var __hasValue___1__48 = __hasValue__45;
-			var __isLoading___1__51 = __isLoading__40;
-			var __value__47 = __isLoading___1__51;
+			var __loading___1__48 = __loading__45;
+			var __alreadyLoaded___1__51 = __alreadyLoaded__40;
+			var __value__47 = __alreadyLoaded___1__51;
 			Model_Out = __Value___1__46;
-			Is_Loading_Out = __hasValue___1__48;
+			Is_Loading_Out = __loading___1__48;
 			Already_Loaded_Out = __value__47;
 			Url_Out = __url__41;
 			

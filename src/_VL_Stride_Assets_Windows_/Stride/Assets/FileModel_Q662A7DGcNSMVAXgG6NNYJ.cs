@@ -14,7 +14,7 @@ using VL.Lib.IO;
 namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {
     [VL.Core.CompilerServices.NameAttribute("FileModel")]
-    [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     [VL.AppServices.CompilerServices.ElementAttribute(PersistentId = "Q662A7DGcNSMVAXgG6NNYJ", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", TracingId = 381853u, Name = "FileModel")]
     [global::System.SerializableAttribute()]
     public sealed class FileModel_Q662A7DGcNSMVAXgG6NNYJ : VL.Core.PatchedObject, global::System.IDisposable
@@ -28,7 +28,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #region Create
         [VL.AppServices.CompilerServices.ElementAttribute(PersistentId = "KyYnkXRhPzJPIgVgKBxp7w", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", Name = "Create")]
         [VL.Core.CompilerServices.CreateNewAttribute]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public static FileModel_Q662A7DGcNSMVAXgG6NNYJ Create([VL.Core.CompilerServices.PinAttribute("Node Context", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.Normal, 0)] VL.Core.NodeContext Node_Context)
         {
@@ -40,7 +40,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #region CreateDefault
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
         [VL.Core.CompilerServices.CreateDefaultAttribute]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public static FileModel_Q662A7DGcNSMVAXgG6NNYJ CreateDefault()
         {
@@ -55,14 +55,14 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         /// callers must use the returned instance.
         /// </summary>
         [VL.AppServices.CompilerServices.ElementAttribute(PersistentId = "EyRdEzr3nGbPxwqO5mKxeh", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", Name = "Update")]
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public FileModel_Q662A7DGcNSMVAXgG6NNYJ Update([VL.Core.CompilerServices.PinAttribute("Path", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] Path Path_In, [VL.Core.CompilerServices.PinAttribute("Import Scale", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] [VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("1", false)] float Import_Scale_In, [VL.Core.CompilerServices.PinAttribute("Pivot Position", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] Vector3 Pivot_Position_In, [VL.Core.CompilerServices.PinAttribute("Merge Meshes", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.Normal, 0)] [VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] bool Merge_Meshes_In, [VL.Core.CompilerServices.PinAttribute("Reload", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] bool Reload_In, [VL.Core.CompilerServices.PinAttribute("Model", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] out global::Stride.Rendering.Model Model_Out, [VL.Core.CompilerServices.PinAttribute("Is Loading", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] out bool Is_Loading_Out, [VL.Core.CompilerServices.PinAttribute("Already Loaded", VL.Model.PinVisibility.Show, false, VL.Model.PinGroupKind.Normal, 0)] out bool Already_Loaded_Out)
         {
             VL.Core.ServiceRegistry __fallback___0;
             string Output_11;
             var _context_ = base.__GetContext__();
-            var fallback_ = false;
+            var disposeOutputs_ = false;
             var __cache_RCc0jJQ6Ly0LZxn4sDBzbS = this.__cache_RCc0jJQ6Ly0LZxn4sDBzbS;
             // A null cache occurs after Create or CreateDefault; it is built lazily on the first
             // Update with default outputs.
@@ -78,8 +78,8 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // Is Loading and Model are re-read from the same wrapper each frame.
             if (Reload_In || __cache_RCc0jJQ6Ly0LZxn4sDBzbS.InputsChanged(inputs))
             {
-                // fallback_ is fixed to false here, so outputs are never disposed at this point.
-                if (fallback_)
+                // disposeOutputs_ is fixed to false here, so outputs are never disposed at this point.
+                if (disposeOutputs_)
                 {
                     __cache_RCc0jJQ6Ly0LZxn4sDBzbS.DisposeOutputs();
                 }
@@ -99,7 +99,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // Scale, pivot and merge flag are passed along with the path so the asset URL
                 // differs per import setting; the same file imported at scale 1 and scale 2 gets
                 // two distinct URLs and two cached models.
-                _Operations_.GetUniqueAssetURL(Path_In, args2, out Output_11, out var Relative_File_Path_Out, out var AssetLocationKey_Out);
+                _Operations_.GetUniqueAssetURL(Path_In, args2, out Output_11, out var Source_Folder_Out, out var Name_Out);
                 // Captured outside the lambda because the asset factory may run later or on
                 // another thread where no service registry is current; the lambda makes this one
                 // current only if none is.
@@ -113,7 +113,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         _Operations_.ModelAssetFromFile(Path_In, Import_Scale_In, Pivot_Position_In, Output_11, Merge_Meshes_In, out var Asset_Out);
                         return Asset_Out;
                     }, 
-                    Relative_File_Path_Out, AssetLocationKey_Out, out var Model_Wrapper_Out, out var Is_Model_From_Cache_Out);
+                    Source_Folder_Out, Name_Out, out var Model_Wrapper_Out, out var Is_Model_From_Cache_Out);
                 if (_context_.IsImmutable)
                 {
                     // In an immutable context the state holder is copied rather than mutated, and
@@ -132,20 +132,20 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 outputs = outputs_update;
                 // The cache manager may return a new instance in an immutable context; the local
                 // is reassigned so the comparison further down can detect that change.
-                __cache_RCc0jJQ6Ly0LZxn4sDBzbS = __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, fallback_, cachedvalue_, outputs_update);
+                __cache_RCc0jJQ6Ly0LZxn4sDBzbS = __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, disposeOutputs_, cachedvalue_, outputs_update);
             }
             else
             {
                 // Still called when nothing changed so the cache manager records the current
                 // inputs and context mode.
-                __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, fallback_);
+                __cache_RCc0jJQ6Ly0LZxn4sDBzbS.Update(inputs, _context_.IsImmutable, disposeOutputs_);
             }
             (VL.Stride.Assets.AssetWrapper<global::Stride.Rendering.Model> Model_Out, bool Already_Loaded_Out) outputs_Model_Out = outputs;
             var Model_Out_1 = outputs_Model_Out.Model_Out;
             var Already_Loaded_Out_1 = outputs_Model_Out.Already_Loaded_Out;
-            // The pending flag is read but not exposed; only the cached model and the loading flag
+            // The exists flag is read but not exposed; only the cached model and the loading flag
             // reach the outputs.
-            Model_Out_1.GetValues(out var CachedModel, out var InGame_Model_Is_Pending, out var Is_Loading);
+            Model_Out_1.GetValues(out var CachedModel, out var Model_Exists, out var Is_Loading);
             Model_Out = CachedModel;
             Is_Loading_Out = Is_Loading;
             Already_Loaded_Out = Already_Loaded_Out_1;
@@ -170,7 +170,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
         #endregion Update
         
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public FileModel_Q662A7DGcNSMVAXgG6NNYJ __Create__([VL.Core.CompilerServices.PinAttribute("Node Context", VL.Model.PinVisibility.Optional, false, VL.Model.PinGroupKind.Normal, 0)] VL.Core.NodeContext Node_Context)
         {
@@ -182,7 +182,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             return _this_;
         }
         
-        [VL.Core.CompilerServices.SmellAttribute((VL.Core.SymbolSmell)8)]
+        [VL.Core.CompilerServices.SmellAttribute(VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.CompilerServices.PinAttribute("Output", VL.Model.PinVisibility.Show, true, VL.Model.PinGroupKind.Normal, 0)]
         public FileModel_Q662A7DGcNSMVAXgG6NNYJ __CreateDefault__()
         {
@@ -240,7 +240,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             #region Dispose
             void global::System.IDisposable.Dispose()
             {
-                VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields((object)this.__p_AkoYcqVqAOoMUXDfqOd485);
+                VL.AppServices.CompilationHelper.ShieldedDisposeForManagedFields(this.__p_AkoYcqVqAOoMUXDfqOd485);
             }
             #endregion
             /// <summary>

@@ -43,7 +43,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var input_b2 = Import_Scale_In;
             var input_b3 = Pivot_Position_In;
             var isDirty_d = Reload_In;
-            var isDirty_a = false;
+            var disposeOutputs_a = false;
             var __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh;
             if (__cache_TMzaNq7vtuyMElQpLjzwoh_ == null)
                 __cache_TMzaNq7vtuyMElQpLjzwoh_ = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<(Path,float,Vector3),(AssetWrapper<Skeleton>,bool)>((null, false));
@@ -53,9 +53,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // the last call; otherwise the stored outputs are reused unchanged.
             if (isDirty_c || __cache_TMzaNq7vtuyMElQpLjzwoh_.InputsChanged(cacheInput_))
             {
-                // isDirty_a is always false here, so outputs of the previous entry are never
+                // disposeOutputs_a is always false here, so outputs of the previous entry are never
                 // disposed at this point.
-                if (isDirty_a) __cache_TMzaNq7vtuyMElQpLjzwoh_.DisposeOutputs();
+                if (disposeOutputs_a) __cache_TMzaNq7vtuyMElQpLjzwoh_.DisposeOutputs();
                 
                 // The per-entry state holds the RuntimeAsset node so it survives across calls;
                 // Restore yields null on the first evaluation for this cache entry.
@@ -74,20 +74,20 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // with the same path.
                 _CoreLibBasics_.Primitive.ValueTuple__2_Items._Operations_.ValueTuple_Create(input_b2, input_b3, out (float,Vector3) cacheInput_c);
                 object cacheInput_d = (cacheInput_c);
-                _Operations_.GetUniqueAssetURL(input_a, cacheInput_d, out string output_16, out string output_d, out string output_e);
+                _Operations_.GetUniqueAssetURL(input_a, cacheInput_d, out string url, out string sourceFolder, out string name);
                 // FileExists is passed on so RuntimeAsset can decide whether to load; a missing
                 // file does not throw here.
-                _CoreLibBasics_.IO.Path._Operations_.FileExists(input_a, out bool output_c);
+                _CoreLibBasics_.IO.Path._Operations_.FileExists(input_a, out bool fileExists);
 
                 var output_rt = state_a.__p_RS6HW7avmguL6UAUIG6v6e;
                 // Reload is forwarded as well, so setting it both reopens the cache and makes
                 // RuntimeAsset load again even when the inputs are unchanged.
-                output_rt = output_rt.Update<global::Stride.Assets.Models.SkeletonAsset, Skeleton, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(output_c, isDirty_d, output_16, (global::Stride.Core.Assets.Package Arg_In_22) => {
+                output_rt = output_rt.Update<global::Stride.Assets.Models.SkeletonAsset, Skeleton, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(fileExists, isDirty_d, url, (global::Stride.Core.Assets.Package Arg_In_22) => {
                     // The app host is made current only if none is, so the import callback can run
                     // outside the node's own evaluation.
                     using (var appHostFrame_d = __GetAppHost__().MakeCurrentIfNone())
-                    { _Operations_.SkeletonAssetFromFile(input_a, input_b2, input_b3, output_16, out global::Stride.Assets.Models.SkeletonAsset skeletonAsset); return skeletonAsset; }}
-                    , output_d, output_e, out AssetWrapper<Skeleton> output_a, out bool output_b);
+                    { _Operations_.SkeletonAssetFromFile(input_a, input_b2, input_b3, url, out global::Stride.Assets.Models.SkeletonAsset skeletonAsset); return skeletonAsset; }}
+                    , sourceFolder, name, out AssetWrapper<Skeleton> wrapper, out bool alreadyLoaded);
                 // In immutable contexts the state is copied instead of mutated, so older snapshots
                 // keep their RuntimeAsset reference.
                 if (__GetContext__().IsImmutable)
@@ -102,31 +102,31 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     state_a.__p_RS6HW7avmguL6UAUIG6v6e = output_rt;
                 }
 
-                var output_1 = (output_a, output_b);
+                var output_1 = (wrapper, alreadyLoaded);
                 result = output_1;
 
                 // Update returns a possibly new cache manager; it is written back to the field at
                 // the end of the method.
-                __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, isDirty_a, ((object)state_a), result);
+                __cache_TMzaNq7vtuyMElQpLjzwoh_ = __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, disposeOutputs_a, state_a, result);
             }
             else
             {
                 // Inputs are still reported when unchanged so the cache keeps its bookkeeping for
                 // this frame.
-                __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, isDirty_a);
+                __cache_TMzaNq7vtuyMElQpLjzwoh_.Update(cacheInput_, context.IsImmutable, disposeOutputs_a);
             }
-            var (output_a_, output_b_) = result;
+            var (wrapper_, alreadyLoaded_) = result;
             // The second value of the wrapper is not used; only the skeleton and the loading flag
             // are forwarded.
-            output_a_.GetValues(out var output_b_1, out var output_c_, out var output_d_);
-            var output_a_1 = output_b_1;
-            var output_b_2 = output_d_;
-            var output_c_2 = output_b_;
+            wrapper_.GetValues(out var skeleton_, out var exists_, out var loading_);
+            var skeleton_1 = skeleton_;
+            var loading_1 = loading_;
+            var alreadyLoaded_1 = alreadyLoaded_;
 
-            Skeleton_Out = output_a_1;
-            Is_Loading_Out = output_b_2;
+            Skeleton_Out = skeleton_1;
+            Is_Loading_Out = loading_1;
             // Already Loaded comes from the cache tuple's flag, not from the asset wrapper.
-            Already_Loaded_Out = output_c_2;
+            Already_Loaded_Out = alreadyLoaded_1;
             
             var instance = this;
             // Same copy-on-change rule as for the state: immutable contexts get a new instance

@@ -37,7 +37,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         {
             string Output_11;
             var node_Context_ = base.__GetContext__();
-            var fake__0_uint32____ = false;
+            var disposeOutputs__0 = false;
             var cache_NTmqgosLR0ELCvd7XHq4AJ_ = __cache_NTmqgosLR0ELCvd7XHq4AJ;
             if (cache_NTmqgosLR0ELCvd7XHq4AJ_ is null)
                 cache_NTmqgosLR0ELCvd7XHq4AJ_ = new VL.AppServices.CompilerServices.Intrinsics.CacheManager<(VL.Lib.IO.Path Path, bool Generate_Mipmaps, bool Invert_Y, bool Compress),(VL.Stride.Assets.AssetWrapper<global::Stride.Graphics.Texture>  AssetWrapper1, bool Output)>((null, false));
@@ -46,9 +46,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             var outputs__0_uint32____ = cache_NTmqgosLR0ELCvd7XHq4AJ_.Outputs;
             VL.Stride.Assets.AssetWrapper<global::Stride.Graphics.Texture> Output_9_;
             bool Output_10_;
-            global::Stride.Graphics.Texture assetwrapper1_;
-            bool l_;
-            bool f_;
+            global::Stride.Graphics.Texture texture_;
+            bool exists_;
+            bool loading_;
             @FileTextureNormalMap_Dtkq2d2dsNZLhMxWhzzUjh currentIOVar_;
             // A true Reload forces a rebuild even when Path, Generate Mipmaps, Invert Y and
             // Compress are unchanged; Reload itself is not part of the cache key, so holding it
@@ -58,7 +58,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // This flag is always false here, so earlier outputs are never disposed before a
                 // rebuild; the runtime asset kept in the restored state carries over between
                 // rebuilds instead.
-                if (fake__0_uint32____)
+                if (disposeOutputs__0)
                     cache_NTmqgosLR0ELCvd7XHq4AJ_.DisposeOutputs();
 
                 // State survives rebuilds through the cache, so the same RuntimeAsset instance
@@ -76,7 +76,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // The unique URL is derived from the path together with the three options, so
                 // differing option sets for the same file map to different asset URLs rather than
                 // sharing one.
-                _Operations_.GetUniqueAssetURL(@Path_In, Arg_In__13, out Output_11, out var depName_, out var pkgName_);
+                _Operations_.GetUniqueAssetURL(@Path_In, Arg_In__13, out Output_11, out var sourceFolder_, out var name_);
                 // Captured now because the factory lambda may run later, outside the current
                 // service scope; it is made current inside the lambda only if no registry is
                 // current there.
@@ -89,11 +89,11 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     using var subscription = fallback___14.MakeCurrentIfNone();
                     _Operations_.CreateNormalMapTextureType(@Invert_Y_In, out var normapMapTextureType_);
                     global::Stride.Assets.Textures.ITextureType iTextureType_ = normapMapTextureType_;
-                    // Assets are always built in runtime mode here, never as editor assets.
-                    var IsEditor__17 = false;
-                    _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, IsEditor__17, Output_11, iTextureType_, out var textureAsset_);
+                    // Alpha is never premultiplied here.
+                    var PremultiplyAlpha__17 = false;
+                    _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, PremultiplyAlpha__17, Output_11, iTextureType_, out var textureAsset_);
                     return textureAsset_;
-                }, depName_, pkgName_, out Output_9_, out var Output__));
+                }, sourceFolder_, name_, out Output_9_, out var Output__));
                 if (node_Context_.IsImmutable)
                 {
                     // In an immutable context the state object is copied rather than changed in
@@ -110,17 +110,17 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // Update returns a new instance rather than mutating, so the result must be
                 // reassigned here and later compared against the field to decide whether a new
                 // node object is needed.
-                cache_NTmqgosLR0ELCvd7XHq4AJ_ = cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, fake__0_uint32____, state__3_uint32____, outputs__0_uint32____);
+                cache_NTmqgosLR0ELCvd7XHq4AJ_ = cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, disposeOutputs__0, state__3_uint32____, outputs__0_uint32____);
             }
             else
-                cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, fake__0_uint32____);
+                cache_NTmqgosLR0ELCvd7XHq4AJ_.Update(inputs__3, node_Context_.IsImmutable, disposeOutputs__0);
 
             (Output_9_, Output_10_) = outputs__0_uint32____;
             // Of the three values only the texture and the loading flag are used; the middle value
             // is read but not passed on.
-            Output_9_.GetValues(out assetwrapper1_, out l_, out f_);
-            Texture_Out = assetwrapper1_;
-            Is_Loading_Out = f_;
+            Output_9_.GetValues(out texture_, out exists_, out loading_);
+            Texture_Out = texture_;
+            Is_Loading_Out = loading_;
             // Already Loaded is the second output of RuntimeAsset.Update as cached on the last
             // rebuild, not something recomputed on every call.
             Already_Loaded_Out = Output_10_;

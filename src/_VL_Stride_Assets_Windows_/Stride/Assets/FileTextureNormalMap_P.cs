@@ -71,9 +71,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
             var inputs = (Path_In, Generate_Mipmaps_In, Invert_Y_In, Compress_In);
             // On the first call the cache starts with a null asset wrapper, not-loaded and an
-            // empty URL. The null-check of Item1 at line 120 rests on these outputs being replaced
-            // before they are read, which the first-call InputsChanged check is expected to
-            // trigger.
+            // empty URL. GetValues below is called on Item1 without a null check, which rests on
+            // these outputs being replaced before they are read, which the first-call
+            // InputsChanged check is expected to trigger.
             var cache = __cache_NTmqgosLR0ELCvd7XHq4AJ ?? new TextureCache((null, false, ""));
             var outputs = cache.Outputs;
 
@@ -94,7 +94,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                 // file loaded with different Generate Mipmaps, Invert Y or Compress values gets a
                 // separate asset URL.
                 object UrlSettings = (Generate_Mipmaps_In, Invert_Y_In, Compress_In);
-                _Operations_.GetUniqueAssetURL(Path_In, UrlSettings, out string Url, out string BaseAssetUrl, out string VariableNameUrl);
+                _Operations_.GetUniqueAssetURL(Path_In, UrlSettings, out string Url, out string SourceFolder, out string AssetName);
                 _CoreLibBasics_.IO.Path._Operations_.FileExists(Path_In, out bool File_exists);
 
                 // The factory captures this cycle's Path, Invert Y, Generate Mipmaps, Compress and
@@ -109,14 +109,14 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 
                         // Normal maps keep their alpha channel as data, so the factory never
                         // treats it as transparency.
-                        var GenerateAlphaChannelAsTransparency = false;
-                        _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, GenerateAlphaChannelAsTransparency, Url, textureType, out global::Stride.Assets.Textures.TextureAsset asset);
+                        var PremultiplyAlpha = false;
+                        _Operations_.TextureAssetFromFile(Path_In, Generate_Mipmaps_In, Compress_In, PremultiplyAlpha, Url, textureType, out global::Stride.Assets.Textures.TextureAsset asset);
                         return asset;
                     }
                 });
 
                 var runtimeAsset = state.RuntimeAsset.Update<global::Stride.Assets.Textures.TextureAsset, global::Stride.Graphics.Texture, __AdaptiveImplementations__OpwXTKxodpcLMuzoaGSQfF>(
-                    File_exists, Reload_In, Url, textureAssetFactory, BaseAssetUrl, VariableNameUrl, out var assetWrapper, out var alreadyLoaded);
+                    File_exists, Reload_In, Url, textureAssetFactory, SourceFolder, AssetName, out var assetWrapper, out var alreadyLoaded);
 
                 // In an immutable context the state is copied instead of changed in place, and
                 // only when RuntimeAsset returned a different instance. This keeps earlier

@@ -117,7 +117,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             VL.Lib.IO.Path Path_100Input = Path_In;
             bool Reload_100Input = Reload_In;
 
-            bool __hasStateUpdate__ = false;
+            bool __disposeOutputs__ = false;
             var __cache_100_cache__ = __cache_R815Re7xhKoL400zvbFOdZ;
             // The cache is created lazily on first Update. Until a result is stored, its outputs
             // are a default wrapper and false.
@@ -135,9 +135,9 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
             // path starts a new load.
             if (Reload_100Input || __cache_100_cache__.InputsChanged(__cache_100_input__))
             {
-                // __hasStateUpdate__ is always false here, so old outputs are not disposed at this
+                // __disposeOutputs__ is always false here, so old outputs are not disposed at this
                 // point.
-                if (__hasStateUpdate__)
+                if (__disposeOutputs__)
                 {
                    __cache_100_cache__.DisposeOutputs(); 
                 }
@@ -184,12 +184,12 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                         // loader delegate.
                         var directory = Path.GetDirectoryName(_Path);
 
-                        // This node never downloads and always asks for a load, so the URL stays
-                        // empty.
-                        bool isDownloading = false;
-bool isLoading = true;
+                        // This node always builds, never forces a reload of the item and gives
+                        // it an empty name.
+                        bool reload = false;
+bool build = true;
 
-string url = "";
+string name = "";
 
 
 RuntimeAsset_P __p_BPH3GaTR155NUDApt7wW1t = __cache_100_state__.__p_BPH3GaTR155NUDApt7wW1t;
@@ -197,8 +197,8 @@ RuntimeAsset_P __p_BPH3GaTR155NUDApt7wW1t = __cache_100_state__.__p_BPH3GaTR155N
 __p_BPH3GaTR155NUDApt7wW1t = __p_BPH3GaTR155NUDApt7wW1t.Update<global::Stride.Core.Assets.Asset, T, AdM>
 	
 ( 
-isLoading
-, isDownloading
+build
+, reload
 , _PathHashText
 , (global::Stride.Core.Assets.Package package) => {
 // The delegate may run outside the node's app frame, so the app host is made current first if none
@@ -217,7 +217,7 @@ using (var ___appFrame_____ = __GetAppHost__().MakeCurrentIfNone())
 }
 },
 directory, 
-url, 
+name, 
 out var output, 
 out var isLoaded);
 
@@ -248,22 +248,22 @@ out var isLoaded);
                             __cache_100_outputs__ = __cache_100_result__;
                         // The new path and result are stored, so the next frame with the same path
                         // and Reload false takes the cheap branch.
-                        __cache_100_cache__ = __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __hasStateUpdate__, newState, __cache_100_result__);
+                        __cache_100_cache__ = __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __disposeOutputs__, newState, __cache_100_result__);
             }
             else
             {
                 // The cache is still updated with the same inputs so it can keep its bookkeeping
                 // without recomputing.
-                __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __hasStateUpdate__);
+                __cache_100_cache__.Update(__cache_100_input__, context.IsImmutable, __disposeOutputs__);
             }
             System.ValueTuple<AssetWrapper<T>, System.Boolean> __cache_100_outputs_update__ = __cache_100_outputs__;
 
             Asset_wraps = __cache_100_outputs_update__.Item1;
             bool isAlreadyLoaded = __cache_100_outputs_update__.Item2;
 
-            // The wrapper splits into the asset, its state and a loading flag. The asset may still
+            // The wrapper splits into the asset, whether it exists and a loading flag. The asset may still
             // be default while loading is true.
-            Asset_wraps.GetValues(out Asset_NonPinLeaf, out var assetState, out Is_Loading_NonPinLeaf);
+            Asset_wraps.GetValues(out Asset_NonPinLeaf, out var assetExists, out Is_Loading_NonPinLeaf);
             
                     T asset = Asset_NonPinLeaf;
 bool isLoading1 = Is_Loading_NonPinLeaf;

@@ -3,7 +3,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 {
     #region Type Definition
     [global::System.Serializable]
-    [global::VL.Core.Import.SmellAttribute(((global::VL.Core.SymbolSmell)8))]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
     [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "DisposeLoadedProjectAssets", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "LwUfBt2Wmw6MkjxpnlUAkR")]
     [global::VL.Core.CompilerServices.NameAttribute("DisposeLoadedProjectAssets")]
     public sealed class DisposeLoadedProjectAssets_P : global::VL.Core.PatchedObject<DisposeLoadedProjectAssets_P>, global::System.IDisposable
@@ -29,7 +29,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #endregion
         #region Create
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Create", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "OpKDUtIuWQnL1FhuSsY4Dj")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -42,7 +42,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#endregion
 		#region CreateDefault
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -70,7 +70,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#endregion
 		#region Update
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Update", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "DCKxbzdmlA3OTTWiuo8Egy")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         public DisposeLoadedProjectAssets_P Update([global::VL.Core.Import.PinAttribute(Name = "Urls")] global::System.Collections.Generic.IEnumerable<string> Urls_In)
@@ -127,7 +127,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 		#endregion
 		#region __Create__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
 		public DisposeLoadedProjectAssets_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
 		{
@@ -149,7 +149,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		}
 		#endregion
         #region __CreateDefault__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)24)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         public DisposeLoadedProjectAssets_P __CreateDefault__()
 		{
@@ -282,7 +282,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
     /// Asset function that takes a package into one that yields a located asset item.
     /// </summary>
     [global::System.Serializable]
-    [global::VL.Core.Import.SmellAttribute(((global::VL.Core.SymbolSmell)8))]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
     [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "RuntimeAsset", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "VgZeOO9CcieL8y7OwiEllS")]
     [global::VL.Core.CompilerServices.NameAttribute("RuntimeAsset")]
     public sealed class RuntimeAsset_P : global::VL.Core.PatchedObject<RuntimeAsset_P>, global::System.IDisposable
@@ -298,7 +298,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         #endregion
         #region Create
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Create", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "KCRFhWhatBaNAAj7IXUvmF")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -311,7 +311,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#endregion
 		#region CreateDefault
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
@@ -336,7 +336,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#region Update
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Update", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "NnSn9YJ2VN1QDfMlHvat3C")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         public RuntimeAsset_P Update<T2, T, AdM>(
             [global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] [global::VL.Core.Import.PinAttribute(Name = "Build")] bool Build_In,
@@ -353,17 +353,17 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         {
             var input = Build_In;
             var input_1 = Create_Asset_In;
-            var file_path_2 = Url_In;
+            var url_2 = Url_In;
 
-            var runtimeasset_wrapper_1 = Reload_In;
-            var newAssets_1 = Url_In;
+            var reload_1 = Reload_In;
+            var url_1 = Url_In;
             var sourceFolder_1 = Source_Folder_In;
             var assetName_1 = Name_In;
             var runtimeassetitem_instance = this.__p_HEshEiOWzxwPFhRtov567v;
             // The callback is built anew on every Update and captures this call's Create Asset and
             // Url, so the asset item gets the url current when the child node invokes it, not the
             // one seen at creation.
-            global::System.Func<global::Stride.Core.Assets.Package, global::Stride.Core.Assets.AssetItem> runtimeasset_wrapper_2 = (Input_In_9) =>
+            global::System.Func<global::Stride.Core.Assets.Package, global::Stride.Core.Assets.AssetItem> createAssetItem_2 = (Input_In_9) =>
             {
                 // The callback may run outside the patch's own call, so the app host is made
                 // current only if none is, and left as is when one already is.
@@ -372,13 +372,13 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
                     _CoreLibBasics_.Primitive.Delegates.Delegate__1_MG_1._Operations_.Invoke(input_1, Input_In_9, out var _138);
                     // The created asset is paired with the Url as its location; a null or empty
                     // Url reaches the UFile constructor unchanged.
-                    return new global::Stride.Core.Assets.AssetItem(new global::Stride.Core.IO.UFile(file_path_2), _138);
+                    return new global::Stride.Core.Assets.AssetItem(new global::Stride.Core.IO.UFile(url_2), _138);
                  }
             };
             // Build, Reload, the source folder and the name pass straight through; whether the
             // asset is built, reloaded or reused is decided by the child node, and this node only
             // forwards its wrapper and Already Loaded flag.
-            runtimeassetitem_instance = runtimeassetitem_instance.Update<T, AdM>(input, runtimeasset_wrapper_1, newAssets_1, runtimeasset_wrapper_2, sourceFolder_1, assetName_1, out var assetWrapper_3, out var alreadyLoaded);
+            runtimeassetitem_instance = runtimeassetitem_instance.Update<T, AdM>(input, reload_1, url_1, createAssetItem_2, sourceFolder_1, assetName_1, out var assetWrapper_3, out var alreadyLoaded);
             var runtimeasset_assetwrapper_3 = assetWrapper_3;
             var runtimeasset_alreadyloaded_3 = alreadyLoaded;
             Wrapper_Out = runtimeasset_assetwrapper_3;
@@ -408,7 +408,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
 		#endregion
 		#region __Create__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
 		public RuntimeAsset_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
 		{
@@ -425,7 +425,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#region Dispose_
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "Dispose", DocumentId = "OpwXTKxodpcLMuzoaGSQfF", PersistentId = "M1vQz2w6ueXLDRkQ0ehy0X")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.NameAttribute("Dispose")]
         public RuntimeAsset_P Dispose_()
@@ -446,7 +446,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         }
         #endregion
         #region __CreateDefault__
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)12)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
         public RuntimeAsset_P __CreateDefault__()
 		{
