@@ -33,7 +33,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
-		public static DisposeLoadedProjectAssets_P Create([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
+		public static DisposeLoadedProjectAssets_P Create([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Optional)]global::VL.Core.NodeContext Node_Context)
 		{
 			Node_Context = Node_Context.WithDefinitionId("OpwXTKxodpcLMuzoaGSQfF", "LwUfBt2Wmw6MkjxpnlUAkR");
 			var node = new DisposeLoadedProjectAssets_P(Node_Context, NewIdentity());
@@ -129,7 +129,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#region __Create__
         [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
-		public DisposeLoadedProjectAssets_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
+		public DisposeLoadedProjectAssets_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Optional)]global::VL.Core.NodeContext Node_Context)
 		{
 		    // Guards deep chains of nested node creation by throwing before the stack overflows.
 		    global::System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
@@ -302,7 +302,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
         [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
-		public static RuntimeAsset_P Create([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
+		public static RuntimeAsset_P Create([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Optional)]global::VL.Core.NodeContext Node_Context)
 		{
 			Node_Context = Node_Context.WithDefinitionId("OpwXTKxodpcLMuzoaGSQfF", "VgZeOO9CcieL8y7OwiEllS");
 			var node = new RuntimeAsset_P(Node_Context, NewIdentity());
@@ -410,7 +410,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets
 		#region __Create__
         [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.CreateMembers | global::VL.Core.SymbolSmell.Internal)]
         [return:global::VL.Core.Import.PinAttribute(IsState = true)]
-		public RuntimeAsset_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)]global::VL.Core.NodeContext Node_Context)
+		public RuntimeAsset_P __Create__([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Optional)]global::VL.Core.NodeContext Node_Context)
 		{
 		    global::System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
 			var context = Node_Context;
