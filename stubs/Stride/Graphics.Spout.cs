@@ -16,7 +16,7 @@ namespace Stride.Graphics
         public static object GetNativeDevice(GraphicsDevice device) => null;
 
         /// <summary>Wraps a native texture as an engine texture; that needs a native device, which this device does not have.</summary>
-        public static Texture CreateTextureFromNative(GraphicsDevice device, object nativeTexture, bool isShared, bool takeOwnership)
+        public static Texture CreateTextureFromNative(GraphicsDevice device, object nativeTexture, bool takeOwnership, bool isSRgb)
             => throw new NotSupportedException("The graphics device has no native Direct3D 11 device to wrap a native texture on.");
     }
 }
