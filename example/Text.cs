@@ -44,7 +44,7 @@ namespace Example
             var bytesPerPixel = pixels.Length / (texture.Width * texture.Height);
             var count = 0;
             for (int i = bytesPerPixel - (bytesPerPixel == 8 ? 2 : 1); i < pixels.Length; i += bytesPerPixel)
-                if (bytesPerPixel == 8 ? BitConverter.ToHalf(pixels, i) > (System.Half)0 : pixels[i] > 0)
+                if (bytesPerPixel == 8 ? BitConverter.ToHalf(pixels, i) > System.Half.Zero : pixels[i] > 0)
                     count++;
             return count;
         }
