@@ -130,11 +130,11 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Graphics.Texture
                 // Runs inside the try lambda so a stale or foreign handle that makes
                 // OpenSharedResource throw ends in the catch branch instead of breaking the node.
                 var sharedResource = Result_15_v2.OpenSharedResource<SharpDX.Direct3D11.Texture2D>(__Texture_Handle_In__);
-                var isShared = true;
-                // The texture is marked shared and not owning, so disposing the Stride texture
-                // does not release the native resource the handle came from.
-                var owner = false;
-                return global::Stride.Graphics.SharpDXInterop.CreateTextureFromNative(_op_FZmVfZozt32MG8xSCPXtze, sharedResource, isShared, owner);
+                // The engine texture takes ownership of the opened native texture, which is
+                // wrapped as non-sRGB.
+                var takeOwnership = true;
+                var isSRgb = false;
+                return global::Stride.Graphics.SharpDXInterop.CreateTextureFromNative(_op_FZmVfZozt32MG8xSCPXtze, sharedResource, takeOwnership, isSRgb);
             }
         }
         ;
