@@ -78,32 +78,32 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
             // Value reads the per-app single instance and may return updated wrapper state. That
             // state is written back below, so the next Update reuses the same service and does not
             // build a new one.
-            global::_CoreLibBasics_.Primitive.SingleInstance_PerApp._Operations_.Value<AssetBuilderService_C>(__p_LqzifnIgd7sP6NebNCcdM0, out __p_LqzifnIgd7sP6NebNCcdM0, out var bn);
-            var Service = bn;
+            global::_CoreLibBasics_.Primitive.SingleInstance_PerApp._Operations_.Value<AssetBuilderService_C>(__p_LqzifnIgd7sP6NebNCcdM0, out __p_LqzifnIgd7sP6NebNCcdM0, out var instance);
+            var Service = instance;
             Service_Out = Service;
-            var bo = this;
+            var result = this;
             // Immutable contexts get a copy only when the single-instance state actually changed.
             // This keeps the identity of the returned node stable across frames when nothing
             // moved.
             if (base.__GetContext__().IsImmutable)
             {
-                GetAssetBuilderService_P bp;
+                GetAssetBuilderService_P copy;
                 if (object.Equals(__p_LqzifnIgd7sP6NebNCcdM0, this.__p_LqzifnIgd7sP6NebNCcdM0))
                 {
-                    bp = bo;
+                    copy = result;
                 }
                 else
                 {
-                    bp = new GetAssetBuilderService_P(this);
-                    bp.__p_LqzifnIgd7sP6NebNCcdM0 = __p_LqzifnIgd7sP6NebNCcdM0;
+                    copy = new GetAssetBuilderService_P(this);
+                    copy.__p_LqzifnIgd7sP6NebNCcdM0 = __p_LqzifnIgd7sP6NebNCcdM0;
                 }
-                bo = bp;
+                result = copy;
             }
             else
             {
                 this.__p_LqzifnIgd7sP6NebNCcdM0 = __p_LqzifnIgd7sP6NebNCcdM0;
             }
-            return bo;
+            return result;
         }
         
         [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
@@ -113,10 +113,10 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
             System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             var nc_1 = Node_Context;
             var __p_LqzifnIgd7sP6NebNCcdM0 = this.__p_LqzifnIgd7sP6NebNCcdM0;
-            var bn = nc_1.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "LqzifnIgd7sP6NebNCcdM0");
+            var subContext = nc_1.CreateSubContext("OpwXTKxodpcLMuzoaGSQfF", "LqzifnIgd7sP6NebNCcdM0");
             // The factory runs lazily, and only when no instance exists yet for the app. It may be
             // called outside any host frame, so the app host is made current first if none is.
-            System.Func<AssetBuilderService_C> bo = () =>
+            System.Func<AssetBuilderService_C> factory = () =>
             {
                 using (var frame = this.__GetAppHost__().MakeCurrentIfNone())
                 {
@@ -128,7 +128,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
             // Create registers the factory against the sub-context. Every GetAssetBuilderService
             // node in one app then shares a single AssetBuilderService_C, and it is not one
             // instance per node.
-            global::_CoreLibBasics_.Primitive.SingleInstance_PerApp._Operations_.Create<AssetBuilderService_C>(bn, bo, out __p_LqzifnIgd7sP6NebNCcdM0);
+            global::_CoreLibBasics_.Primitive.SingleInstance_PerApp._Operations_.Create<AssetBuilderService_C>(subContext, factory, out __p_LqzifnIgd7sP6NebNCcdM0);
             var self = this;
             
             this.__p_LqzifnIgd7sP6NebNCcdM0 = __p_LqzifnIgd7sP6NebNCcdM0;

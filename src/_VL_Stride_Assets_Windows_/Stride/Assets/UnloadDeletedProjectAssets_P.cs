@@ -94,7 +94,7 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
             // so a url that is not loaded still passes through that call.
             foreach (var Asset in Assets_Not_Used)
             {
-                global::_VL_Stride_Assets_Windows_.Stride.Assets._Operations_.SafeUnloadAsset(AssetBuilder, Asset, out var bp);
+                global::_VL_Stride_Assets_Windows_.Stride.Assets._Operations_.SafeUnloadAsset(AssetBuilder, Asset, out var unloadOutput);
                 // The counter i is raised but never read, so it does not change what gets
                 // unloaded.
                 i += 1;
@@ -102,29 +102,29 @@ namespace _VL_Stride_Assets_Windows_.Stride.Assets {
             // The Execution Order Helper output is always false. It exists only so other nodes can
             // be wired to run after this one.
             Execution_Order_Helper_Out = Execution_Order_Helper;
-            var bn = this;
+            var result = this;
             // In an immutable context this node is never changed in place. If the child state is
             // unchanged the same instance is returned; otherwise a copy carries the new child. In
             // a mutable context the field is simply overwritten.
             if (base.__GetContext__().IsImmutable)
             {
-                UnloadDeletedProjectAssets_P bo;
+                UnloadDeletedProjectAssets_P copy;
                 if (object.Equals(__p_IDvg18MwzzmL4Jxj7ohhCW, this.__p_IDvg18MwzzmL4Jxj7ohhCW))
                 {
-                    bo = bn;
+                    copy = result;
                 }
                 else
                 {
-                    bo = new UnloadDeletedProjectAssets_P(this);
-                    bo.__p_IDvg18MwzzmL4Jxj7ohhCW = __p_IDvg18MwzzmL4Jxj7ohhCW;
+                    copy = new UnloadDeletedProjectAssets_P(this);
+                    copy.__p_IDvg18MwzzmL4Jxj7ohhCW = __p_IDvg18MwzzmL4Jxj7ohhCW;
                 }
-                bn = bo;
+                result = copy;
             }
             else
             {
                 this.__p_IDvg18MwzzmL4Jxj7ohhCW = __p_IDvg18MwzzmL4Jxj7ohhCW;
             }
-            return bn;
+            return result;
         }
         
         [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
