@@ -117,7 +117,7 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
                             {
                                 using (__fallback___7.MakeCurrentIfNone())
                                 {
-                                    var o = global::VL.AppServices.CompilationHelper.Restore<__ATTCjcbVOoXMRQ632aJkXS>(s_10, nodeContext);
+                                    var state = global::VL.AppServices.CompilationHelper.Restore<__ATTCjcbVOoXMRQ632aJkXS>(s_10, nodeContext);
                                     {
                                         // OpenExisting throws when no region with this name
                                         // exists, and Stream.Write throws when the buffer is
@@ -127,22 +127,22 @@ namespace _VL_Stride_Graphics_Windows_.Stride.Textures.Spout
                                         // for them.
                                         using var mappedFile = global::System.IO.MemoryMappedFiles.MemoryMappedFile
                                               .OpenExisting(Name_In);
-                                        using var bs = global::System.IO.Stream.Synchronized(
+                                        using var viewStream = global::System.IO.Stream.Synchronized(
                                             mappedFile.CreateViewStream());
 
-                                        byte[] _b_;
-                                        int _l_;
+                                        byte[] array;
+                                        int count;
                                         // Length hands back the array together with its element
                                         // count, so the whole buffer is written. For example, a
                                         // 1920x1080 RGBA texture gives 8294400 bytes, and the
                                         // region must be at least that large.
-                                        global::_VL_Collections_.Collections.Mutable.MutableArray._Operations_.Length<byte>(Buffer_In, out _b_, out _l_);
-                                        bs.Write(_b_, 0, _l_);
+                                        global::_VL_Collections_.Collections.Mutable.MutableArray._Operations_.Length<byte>(Buffer_In, out array, out count);
+                                        viewStream.Write(array, 0, count);
                                     }
                                     // The body returns its state object unchanged. The byte array
                                     // returned here goes to the Try's own output, which Update
                                     // does not pass to any pin.
-                                    return global::System.Tuple.Create<object, byte[]>(o, global::_VL_Collections_.Collections.Mutable.MutableArray._Operations_.CreateDefault<byte>());
+                                    return global::System.Tuple.Create<object, byte[]>(state, global::_VL_Collections_.Collections.Mutable.MutableArray._Operations_.CreateDefault<byte>());
                                 }
                             },
                             Buffer_In,
